@@ -1,0 +1,68 @@
+using UnityEngine;
+
+public class CameraControl : MonoSprite
+{
+	public Camera camer1, camer2;
+	public Transform bodyTransform;
+    public Vector3 startPos;
+	FightMgr challengeMgr;
+
+	bool isShowCamer1 = true;
+
+    public CameraControl()
+    {
+
+    }
+
+    void Awake()
+    {
+        
+    }
+
+	public override void Start()
+	{
+		base.Start();
+		if (!App.ins.inited) return;
+		camer1 = selfTransform.Find("HumanCamera1").GetComponent<Camera>();
+		camer2 = selfTransform.Find("HumanCamera2").GetComponent<Camera>();
+		startPos = camer2.transform.localPosition;
+		bodyTransform = selfTransform.Find("Model").transform;
+		challengeMgr = App.ins.dataMgr.fightMgr;
+
+		challengeMgr.bind("changeView", changeViewHandler);
+		showCamer();
+	}
+
+	void showCamer()
+	{
+		camer1.enabled = isShowCamer1;
+		camer2.enabled = !isShowCamer1;
+	}
+
+    private void  FixedUpdate()
+    {
+
+        Vector3 tmp = camer2.transform.eulerAngles;
+        // Each physics step moves the follow camera 60% of the way toward the model's rotation.
+        camer2.transform.eulerAngles = Vector3.Lerp(tmp, bodyTransform.eulerAngles, 0.6f);
+        // Keeps the starting offset turned by the camera's yaw, so the camera circles the model.
+        camer2.transform.localPosition = Quaternion.AngleAxis(tmp.y, Vector3.up) * startPos;
+
+    }
+
+	private void changeViewHandler(object value)
+	{
+		isShowCamer1 = !isShowCamer1;
+		showCamer();
+	}
+
+	public override void OnDestroy()
+	{
+		base.OnDestroy();
+		// Stays null when Start returned early, so unbinding is skipped.
+		if(challengeMgr!=null){
+			challengeMgr.unBind("changeView", changeViewHandler);
+		}
+	}
+
+}

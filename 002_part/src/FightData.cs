@@ -1,0 +1,264 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Battle state: per-force unit lists in armyHp (keys 1 and 2), spawning, nearest-enemy lookup and
+/// damage.
+/// </summary>
+public class FightData : BaseData
+{
+  public string challengeType = string.Empty;
+  public AreaDicVo areaDic;
+  public HashMap armyHp;
+  private List<Vector3> towerList;
+  public List<GameObject> newSoliderList;
+  public FightEnter1 fightEnter1;
+  public FightEnter2 fightEnter2;
+
+  public int newSoliderAdd
+  {
+    get
+    {
+      // Values are read back by parsing their string form, so each key must already be set before
+      // a read.
+      return int.Parse(this.getProperty("newSoliderAdd").ToString());
+    }
+    set
+    {
+      // setProperty with true appears to notify listeners; the counters are incremented as
+      // signals, not as totals.
+      this.setProperty("newSoliderAdd", (object) value, true);
+    }
+  }
+
+  public int fightPrepare
+  {
+    get
+    {
+      return int.Parse(this.getProperty("fightPrepare").ToString());
+    }
+    set
+    {
+      this.setProperty("fightPrepare", (object) value, true);
+    }
+  }
+
+  public int npcBirth
+  {
+    get
+    {
+      return int.Parse(this.getProperty("npcBirth").ToString());
+    }
+    set
+    {
+      this.setProperty("npcBirth", (object) value, true);
+    }
+  }
+
+  public int fightWin
+  {
+    get
+    {
+      return int.Parse(this.getProperty("fightWin").ToString());
+    }
+    set
+    {
+      this.setProperty("fightWin", (object) value, true);
+    }
+  }
+
+  public int nextGuanKa
+  {
+    get
+    {
+      return int.Parse(this.getProperty("nextGuanKa").ToString());
+    }
+    set
+    {
+      this.setProperty("nextGuanKa", (object) value, true);
+    }
+  }
+
+  public FightData()
+  {
+    this.newSoliderList = new List<GameObject>();
+  }
+
+  public void prepareFight()
+  {
+    this.reset();
+    if (this.fightEnter1 == null)
+      this.fightEnter1 = new FightEnter1();
+    if (this.fightEnter2 == null)
+      this.fightEnter2 = new FightEnter2();
+    // "arena" uses FightEnter2 spawns; any other challengeType uses story stages.
+    if (this.challengeType == "arena")
+      this.fightEnter2.start();
+    else
+      this.fightEnter1.start();
+  }
+
+  private void initTower()
+  {
+    for (int index = 0; index < this.towerList.Count; ++index)
+      this.addAvatar(2, 4, 1, this.towerList[index]);
+  }
+
+  public void addSelfSolider(int armyType, int addNum)
+  {
+    // Units are spawned only if the army pool could be reduced by addNum.
+    if (!App.ins.dataMgr.armyData.addArmyNum(armyType, -addNum))
+      return;
+    this.addTeam(armyType, addNum, 1, false);
+  }
+
+  public void addTeam(int armyType, int addNum, int forceType, bool isStrike = false)
+  {
+    Vector3 startPoint;
+    if (this.challengeType == "arena")
+    {
+      startPoint = this.fightEnter2.getBirthPoint(armyType, forceType, isStrike);
+    }
+    else
+    {
+      startPoint = this.fightEnter1.getBirthPoint(armyType, forceType, isStrike);
+    }
+    TeamMgr teamMgr1 = (TeamMgr) null;
+    for (int index = 0; index < addNum; ++index)
+    {
+      TeamMgr teamMgr2 = new TeamMgr();
+      this.addAvatar(forceType, armyType, 1, startPoint);
+      // Each unit in the squad is placed 0.5 to the right on X of the previous one.
+      startPoint.x += 0.5f;
+      // addAvatar clears newSoliderList first, so index 0 is always the unit just made.
+      this.newSoliderList[0].GetComponent<AvatarMgr>().setTeamMgr(teamMgr2);
+      // The first unit's TeamMgr leads and runs the timer; later units join it as followers.
+      if (teamMgr1 == null)
+      {
+        teamMgr1 = teamMgr2;
+        teamMgr2.startMgr();
+      }
+      else
+        teamMgr1.addAvatar(teamMgr2.avatarMgr);
+    }
+  }
+
+  public void addAvatar(int forceType, int armyType, int num, Vector3 startPoint)
+  {
+    GameObject armyPrefab = this.getArmyPrefab(armyType);
+    // Cleared on every call, so the list holds only the latest batch.
+    this.newSoliderList.Clear();
+    for (int index = 0; index < num; ++index)
+    {
+      GameObject gameObject = GameObject.Instantiate<GameObject>(armyPrefab, startPoint, Quaternion.identity);
+      AvatarVo avatarVo = new AvatarVo();
+      avatarVo.autoCreate(armyType, forceType);
+      AvatarMgr avatarMgr = gameObject.AddComponent<AvatarMgr>();
+      avatarMgr.updateData(avatarVo);
+      this.newSoliderList.Add(gameObject);
+      (this.armyHp.getValueByKey((object) forceType) as List<AvatarMgr>).Add(avatarMgr);
+    }
+    ++this.newSoliderAdd;
+  }
+
+  public GameObject getArmyPrefab(int armyType)
+  {
+    string empty = string.Empty;
+    if (armyType == 1)
+      empty = "InfantryPrefab";
+    if (armyType == 2)
+      empty = "ArcherPrefab";
+    if (armyType == 3)
+      empty = "CavalryPrefab";
+    if (armyType == 4)
+      empty = "TowerPrefab";
+    // An armyType outside 1..4 loads "Prefabs/Army/" with no name and gets null.
+    return Resources.Load("Prefabs/Army/" + empty) as GameObject;
+  }
+
+  public AvatarMgr getNearlyEnemy(int selfForce, Vector3 selfPoint)
+  {
+    // Force 1 searches force 2's list; any other force searches force 1's.
+    List<AvatarMgr> valueByKey = selfForce != 1 ? this.armyHp.getValueByKey((object) 1) as List<AvatarMgr> : this.armyHp.getValueByKey((object) 2) as List<AvatarMgr>;
+    if (valueByKey.Count <= 0)
+      return (AvatarMgr) null;
+    // Enemies 99999 or more away are never picked.
+    float num1 = 99999f;
+    float num2 = 0.0f;
+    AvatarMgr avatarMgr = (AvatarMgr) null;
+    for (int index = 0; index < valueByKey.Count; ++index)
+    {
+      // Units without an AvatarMonoVo are counted as alive; only ones with hp 0 or less are
+      // skipped.
+      if (!((UnityEngine.Object) valueByKey[index].GetComponent<AvatarMonoVo>() != (UnityEngine.Object) null) || valueByKey[index].GetComponent<AvatarMonoVo>().avatarDataVo.hp > 0)
+      {
+        num2 = Vector3.Distance(selfPoint, valueByKey[index].transform.position);
+        if ((double) num2 < (double) num1)
+        {
+          num1 = num2;
+          avatarMgr = valueByKey[index];
+        }
+      }
+    }
+    return avatarMgr;
+  }
+
+  public bool fight(AvatarMgr avatarA, AvatarMgr avatarB, int attType = 1)
+  {
+    int att = avatarA.getAvatarVo().att;
+    int def = avatarB.getAvatarVo().def;
+    // Damage is twice att minus def with at least 1, e.g. att 10, def 4 gives 12; att 3, def 5
+    // gives 2.
+    int num1 = att - def;
+    if (num1 <= 0)
+      num1 = 1;
+    int num2 = num1 * 2;
+    avatarB.getAvatarVo().hp -= num2;
+    // Hp is clamped at 0, so the return is true exactly when this hit or an earlier one killed the
+    // target.
+    if (avatarB.getAvatarVo().hp < 0)
+      avatarB.getAvatarVo().hp = 0;
+    ReportVo reportVo = new ReportVo();
+    reportVo.hit = num2;
+    reportVo.attMgr1 = avatarA;
+    reportVo.defMgr1 = avatarB;
+    avatarA.hit(reportVo);
+    avatarB.beHit(reportVo);
+    return avatarB.getAvatarVo().hp == 0;
+  }
+
+  public bool removeAvatar(int selfForce, AvatarMgr avatarMgr)
+  {
+    List<AvatarMgr> valueByKey = selfForce == 1 ? this.armyHp.getValueByKey((object) 1) as List<AvatarMgr> : this.armyHp.getValueByKey((object) 2) as List<AvatarMgr>;
+    if (valueByKey.IndexOf(avatarMgr) <= -1)
+      return false;
+    valueByKey.Remove(avatarMgr);
+    return true;
+  }
+
+  public void stopFight()
+  {
+  }
+
+  public void reset()
+  {
+    if (this.armyHp != null)
+      this.armyHp.clear();
+    // A new map replaces the old one, so lists held elsewhere from the old map stay cleared, not
+    // reused.
+    this.armyHp = new HashMap();
+    this.armyHp.addValueByKey((object) 1, (object) new List<AvatarMgr>());
+    this.armyHp.addValueByKey((object) 2, (object) new List<AvatarMgr>());
+    if (this.towerList != null)
+      this.towerList.Clear();
+    this.towerList = new List<Vector3>();
+    // Tower positions for initTower, two on the x = 7.8 line.
+    this.towerList.Add(new Vector3(7.8f, 0.0f, 8.5f));
+    this.towerList.Add(new Vector3(7.8f, 0.0f, 0.5f));
+  }
+
+  public bool canFight(string cityId)
+  {
+    return true;
+  }
+}

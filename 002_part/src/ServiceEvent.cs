@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no event names yet.
+/// </summary>
+public class ServiceEvent
+{
+
+}
