@@ -77,9 +77,9 @@ public class ArmyRecruitPanel : CContainer
 		// Throws above 32767; a fractional value rounds half to even, so 2.5 becomes 2.
 		int count = Convert.ToInt16 (slider.value);
 		if (armyData.recruitArmy (armyType, count)) {
-			sendNotice (CmdDefine.ARMY_NUM_CHANGE, null);
+			sendNotice (NoticeEvent.ARMY_NUM_CHANGE, null);
 
-			App.ins.soundUtl.playSound (SoundConstants.S_Success);
+			App.ins.soundUtl.playSound (SoundName.SOUND_SUCCESS);
 			App.ins.msgUtl.showMsgById ("sys_army_0001");
 
 			hide ();

@@ -30,7 +30,7 @@ public class ArmyRender : CContainer
 
 	public override string[] hasListener ()
 	{
-		return new string[]{ CmdDefine.ARMY_NUM_CHANGE };
+		return new string[]{ NoticeEvent.ARMY_NUM_CHANGE };
 	}
 
 	/// <summary>
@@ -39,7 +39,7 @@ public class ArmyRender : CContainer
 	public override void callListener (string noticeName, object[] args)
 	{
 		switch (noticeName) {
-		case CmdDefine.ARMY_NUM_CHANGE:
+		case NoticeEvent.ARMY_NUM_CHANGE:
 			{
 				updateArmyNum ();
 				break;
@@ -58,15 +58,15 @@ public class ArmyRender : CContainer
 		bool isbuy = false;
 
 		if (type == 1) {
-			armyType = (int)ArmyType.blade;
+			armyType = (int)ArmyType.INFANTRY;
 
 			isbuy = true;
 		} else if (type == 2) {
-			armyType = (int)ArmyType.sword;
+			armyType = (int)ArmyType.ARCHER;
 
 			isbuy = buildData.armyBuildingVo.buildLv >= 5 ? true : false;
 		} else if (type == 3) {
-			armyType = (int)ArmyType.spear;
+			armyType = (int)ArmyType.CAVALRY;
 
 			isbuy = buildData.armyBuildingVo.buildLv >= 10 ? true : false;
 		}
@@ -100,7 +100,7 @@ public class ArmyRender : CContainer
 
 	private void buyHandler ()
 	{
-		sendNotice (CmdDefine.ARMY_RECRUIT, armyType);
+		sendNotice (NoticeEvent.ARMY_RECRUIT, armyType);
 	}
 
 

@@ -200,7 +200,7 @@ public class BasePlug
         playAni(att);
         // Turns the attacker to face the defender before the effect plays.
         attMgr.selfTransform.LookAt(defMgr.selfTransform);
-        App.ins.utlMgr.skillUtl.playAttEffect(attMgr,defMgr,AttType.NORMAL);
+        App.ins.utlMgr.skillUtl.playAttEffect(attMgr,defMgr,attType);
     }
 
     public virtual void clear()

@@ -170,8 +170,7 @@ public class BirthMgrBase{
 
     public int getAvatarNum(int force)
     {
-        // Always counts force 1 whatever force is passed in.
-        List<CAvatarMgr> team1Arr = this.armyHp.getValueByKey(1) as List<CAvatarMgr>;
+        List<CAvatarMgr> team1Arr = this.armyHp.getValueByKey(force) as List<CAvatarMgr>;
         return team1Arr.Count;
     }
 

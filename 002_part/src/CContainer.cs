@@ -30,7 +30,7 @@ public class CContainer:GComponent,INotice {
 		
 	}
 
-	public void sendNotice(string noticeName,object[] args=null){
+	public void sendNotice(string noticeName,params object[] args){
 		NoticeMgr.instance.callListener(noticeName,args);
 	}
 

@@ -13,7 +13,7 @@ public class FormationChangePanel : CContainer
 
     }
 
-    public override void ConstructFromXML(Utils.XML xml)
+    public override void ConstructFromXML(FairyGUI.Utils.XML xml)
     {
         base.ConstructFromXML(xml);
         formationList.itemRenderer = updateRender;

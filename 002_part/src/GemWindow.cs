@@ -25,7 +25,7 @@ public class GemWindow : CWindow
 
     }
 
-    public override void ConstructFromXML(Utils.XML xml)
+    public override void ConstructFromXML(FairyGUI.Utils.XML xml)
     {
         base.ConstructFromXML(xml);
         weaponList.itemRenderer = updateWeaponRender;

@@ -27,7 +27,7 @@ public class GeneralDetailPanel : CContainer
 
     }
 
-    public override void ConstructFromXML(Utils.XML xml)
+    public override void ConstructFromXML(FairyGUI.Utils.XML xml)
     {
         base.ConstructFromXML(xml);
         generalData = App.ins.dataMgr.generalData;

@@ -50,7 +50,7 @@ public class GeneralWindow : CWindow
         }
     }
 
-    public override void ConstructFromXML(Utils.XML xml)
+    public override void ConstructFromXML(FairyGUI.Utils.XML xml)
     {
         base.ConstructFromXML(xml);
         generalList.itemRenderer = updateRender;

@@ -23,7 +23,7 @@ public class InforBar : CModule
 
 	}
 
-	public override void ConstructFromXML(Utils.XML xml)
+	public override void ConstructFromXML(FairyGUI.Utils.XML xml)
 	{
 		base.ConstructFromXML(xml);
         // Added once at construction and never removed, so these clicks work for the bar's whole

@@ -43,7 +43,7 @@ public class Joystick : CModule
         set;
     }
 
-    public override void ConstructFromXML(Utils.XML xml)
+    public override void ConstructFromXML(FairyGUI.Utils.XML xml)
     {
         base.ConstructFromXML(xml);
 

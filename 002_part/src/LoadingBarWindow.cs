@@ -21,7 +21,7 @@ public class LoadingBarWindow : CWindow
 
     }
 
-    public override void ConstructFromXML(Utils.XML xml)
+    public override void ConstructFromXML(FairyGUI.Utils.XML xml)
     {
         base.ConstructFromXML(xml);
     }

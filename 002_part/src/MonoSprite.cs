@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MonoSprite : MonoBehaviour
+public class MonoSprite : MonoBehaviour, INotice
 {
     protected bool isInited;
     public Transform selfTransform;

@@ -11,7 +11,7 @@ public class ReplaceUtl
     /// Fills {0}, {1} and so on by position: replace("{0}/{1}", [3, 5]) gives "3/5". Null entries
     /// are skipped, leaving their placeholder.
     /// </summary>
-    public string replace(string value, object[] args)
+    public string replace(string value, params object[] args)
     {
         for (int i = 0; i < args.Length; ++i)
         {

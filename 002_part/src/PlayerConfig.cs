@@ -1,0 +1,6 @@
+/// <summary>
+/// Player settings; only the type of Common.config.
+/// </summary>
+public class PlayerConfig
+{
+}
