@@ -106,5 +106,6 @@ public class AlertPanel:CContainer
 		callFun = null;
 		callFun2 = null;
 		args = null;
+		App.ins.msgUtl.recoverMsg(this);
 	}
 }

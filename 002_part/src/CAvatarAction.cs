@@ -65,7 +65,7 @@ public class CAvatarAction
 		if(clearPlug())
 		{
 			// Each plug type must have a constructor that takes a CAvatarMgr.
-			plug = Activator.CreateInstance(plugType, avatarMgr) as BasePlug;
+			plug = Activator.CreateInstance(plugType, new object[] { avatarMgr }) as BasePlug;
 		}
 	}
 

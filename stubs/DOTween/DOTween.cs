@@ -14,8 +14,6 @@ namespace DG.Tweening
         internal TweenCallback onComplete;
         internal object target;
         public bool active { get; internal set; }
-        public float Duration() => duration;
-        public bool IsActive() => active;
     }
 
     public class Tweener : Tween

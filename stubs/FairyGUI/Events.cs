@@ -13,7 +13,6 @@ namespace FairyGUI
         public float x, y;
         public int touchId;
         public KeyCode keyCode;
-        public Vector2 position => new Vector2(x, y);
     }
 
     public class EventContext
@@ -23,11 +22,9 @@ namespace FairyGUI
         public string type { get; internal set; }
         public object data;
         public InputEvent inputEvent { get; internal set; } = new InputEvent();
-        internal bool prevented, stopped;
+        internal bool prevented;
         public bool isDefaultPrevented => prevented;
         public void PreventDefault() { prevented = true; }
-        public void StopPropagation() { stopped = true; }
-        public void CaptureTouch() { }
     }
 
     public class EventListener
@@ -66,7 +63,6 @@ namespace FairyGUI
             return l;
         }
         public bool hasEventListeners(string type) => listeners != null && listeners.TryGetValue(type, out var l) && !l.isEmpty;
-        public bool DispatchEvent(string type, object data = null) => L(type).Call(data);
     }
 
     public class DisplayObject : EventDispatcher
@@ -90,7 +86,6 @@ namespace FairyGUI
     {
         public GameObject wrapTarget { get; private set; }
         public GoWrapper(GameObject go) { wrapTarget = go; }
-        public void SetWrapTarget(GameObject target, bool cloneMaterial) { wrapTarget = target; }
     }
 
     public class Stage : Container

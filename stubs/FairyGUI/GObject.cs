@@ -10,7 +10,7 @@ namespace FairyGUI
     {
         public string name = "";
         public object data;
-        public float x, y, width, height, rotation, scaleX = 1, scaleY = 1;
+        public float x, y, width, height, rotation;
         public bool visible = true, touchable = true, grayed, draggable;
         public float alpha = 1;
         public GGroup group;
@@ -24,15 +24,10 @@ namespace FairyGUI
 
         public EventListener onClick => L("onClick");
         public EventListener onTouchBegin => L("onTouchBegin");
-        public EventListener onTouchEnd => L("onTouchEnd");
         public EventListener onDragStart => L("onDragStart");
-        public EventListener onDragEnd => L("onDragEnd");
         public EventListener onDrop => L("onDrop");
 
         public bool enabled { get => !grayed && touchable; set { grayed = !value; touchable = value; } }
-        public Vector2 xy { get => new Vector2(x, y); set { x = value.x; y = value.y; } }
-        public void SetXY(float xv, float yv) { x = xv; y = yv; }
-        public void SetSize(float w, float h) { width = w; height = h; }
         public virtual string text { get => null; set { } }
         public virtual string icon { get => null; set { } }
 
@@ -46,23 +41,18 @@ namespace FairyGUI
         public Vector2 GlobalToLocal(Vector2 pt) { var o = LocalToGlobal(Vector2.zero); return new Vector2(pt.x - o.x, pt.y - o.y); }
 
         public GTextField asTextField => this as GTextField;
-        public GComponent asCom => this as GComponent;
-        public GButton asButton => this as GButton;
         public GImage asImage => this as GImage;
         public GGraph asGraph => this as GGraph;
-        public GLoader asLoader => this as GLoader;
-        public GList asList => this as GList;
 
         public Tweener TweenFade(float end, float duration) { float s = alpha; return Tweener.Create(duration, t => alpha = s + (end - s) * t).SetTarget(this); }
         public Tweener TweenMove(Vector2 end, float duration) { float sx = x, sy = y; return Tweener.Create(duration, t => { x = sx + (end.x - sx) * t; y = sy + (end.y - sy) * t; }).SetTarget(this); }
         public Tweener TweenMoveY(float end, float duration) { float s = y; return Tweener.Create(duration, t => y = s + (end - s) * t).SetTarget(this); }
 
-        public void RemoveFromParent() { parent?.RemoveChild(this); }
         public virtual void Dispose()
         {
             if (isDisposed) return;
             isDisposed = true;
-            RemoveFromParent();
+            parent?.RemoveChild(this);
             DOTween.Kill(this);
             if (_display != null && _display.hasGameObject) UnityEngine.Object.Destroy(_display.gameObject);
         }
@@ -73,10 +63,10 @@ namespace FairyGUI
         {
             if (this is GButton b) b.ToggleByClick();
             var ctx = new EventContext { initiator = this };
-            for (GObject o = this; o != null && !ctx.stopped; o = o.parent)
+            for (GObject o = this; o != null; o = o.parent)
             {
                 o.L("onClick").Invoke(ctx);
-                if (o.parent is GList list && !ctx.stopped) list.ClickItem(o);
+                if (o.parent is GList list) list.ClickItem(o);
             }
         }
     }
@@ -119,7 +109,6 @@ namespace FairyGUI
         public GObject GetChild(string name) => children.Find(c => c.name == name);
         public GObject GetChildAt(int index) => children[index];
         public int GetChildIndex(GObject child) => children.IndexOf(child);
-        public void SetChildIndex(GObject child, int index) { if (children.Remove(child)) children.Insert(Math.Min(index, children.Count), child); }
         public Controller GetController(string name) => controllers.Find(c => c.name == name);
         public IList<Controller> Controllers => controllers;
         internal void AddController(Controller c) { c.parent = this; controllers.Add(c); }
@@ -164,7 +153,6 @@ namespace FairyGUI
         int _index;
         public EventListener onChanged => L("onChanged");
         public int pageCount => pages.Count;
-        public int previsousIndex { get; private set; }
         public int selectedIndex
         {
             get => _index;
@@ -173,7 +161,7 @@ namespace FairyGUI
         public void SetSelectedIndex(int value)
         {
             if (value < -1 || value >= pages.Count) throw new IndexOutOfRangeException("Controller " + name + ": index " + value);
-            previsousIndex = _index; _index = value;
+            _index = value;
             foreach (var b in buttons) b.SyncWithController();
         }
         public string selectedPage
@@ -181,6 +169,5 @@ namespace FairyGUI
             get => _index >= 0 && _index < pages.Count ? pages[_index] : null;
             set { int i = pages.IndexOf(value); if (i >= 0) selectedIndex = i; }
         }
-        public string GetPageName(int index) => pages[index];
     }
 }

@@ -23,9 +23,6 @@ namespace FairyGUI
     public class GTextInput : GTextField
     {
         public EventListener onChanged => L("onChanged");
-        public EventListener onSubmit => L("onSubmit");
-        public string promptText;
-        public int maxLength;
     }
 
     public class GImage : GObject { public Color color = Color.white; }
@@ -164,9 +161,8 @@ namespace FairyGUI
         public ListItemRenderer itemRenderer;
         public readonly GObjectPool itemPool = new GObjectPool();
         int _selectedIndex = -1;
-        public bool isVirtual { get; private set; }
         public EventListener onClickItem => L("onClickItem");
-        public void SetVirtual() { isVirtual = true; }
+        public void SetVirtual() { }
         public GObject AddItemFromPool(string url = null) => AddChild(GetFromPool(url));
         public GObject GetFromPool(string url)
         {

@@ -56,7 +56,8 @@ public class PlayerShell
 
     static string Need(string[] w, int n) => w.Length < n ? "missing argument for " + w[0] : null;
     static string Run(float s) { Engine.Run(s); return null; }
-    static string Act(Action a) { a(); Engine.Run(0.1f); return null; }
+    // the action, then ~0.1 s of game time (run even when a handler threw, as the player's frames go on)
+    static string Act(Action a) { try { a(); } finally { Engine.Run(0.1f); } return null; }
 
     // PATH: child names joined by '/' from GRoot (a shown child is preferred); a number picks a child by index.
     public static GObject Find(string path, out string error)
@@ -121,11 +122,14 @@ public class PlayerShell
         var dst = src == null ? null : Target(toPath, out err);
         if (dst == null) return err;
         if (!src.draggable) return "not draggable: " + path;
-        src.onDragStart.Call();
-        if (!DragDropManager.inst.dragging) return Act(() => { }) ?? "no drag started by " + path;
-        bool got = DragDropManager.inst.DropOn(dst);
-        Engine.Run(0.1f);
-        return got ? null : "nothing takes a drop at " + toPath;
+        bool started = false, got = false;
+        Act(() =>
+        {
+            src.onDragStart.Call();
+            started = DragDropManager.inst.dragging;
+            if (started) got = DragDropManager.inst.DropOn(dst);
+        });
+        return !started ? "no drag started by " + path : got ? null : "nothing takes a drop at " + toPath;
     }
 
     static string Show(StringBuilder sb) { Print(sb, GRoot.inst, 0, ""); return null; }
