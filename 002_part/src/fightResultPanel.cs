@@ -31,7 +31,8 @@ public class FightResultPanel : CContainer
 	private void closePanel()
 	{
 		hide();
-		// Leaving the result always returns to the Main scene.
+		// Leaving the result stops the fight and returns to the Main scene.
+		App.ins.dataMgr.fightMgr.stop();
 		sendNotice("OPEN_SCENE", "Main");
 	}
 	private void timerHandler(TimerVO value)

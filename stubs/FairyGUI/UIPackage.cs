@@ -1,5 +1,5 @@
 // Stand-in for FairyGUI's packages (UIPackage, PackageItem, UIObjectFactory), FairyGUI.Utils.XML and
-// DragDropManager. A package is a plain XML view: Assets/Resources/<path>.xml (format in notes/RULES.md).
+// DragDropManager. A package is a plain XML view: Assets/Resources/<path>.xml (format in README.md, Layout).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

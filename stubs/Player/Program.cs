@@ -1,5 +1,5 @@
 // Stands in for the Unity player: boots the game (a "Boot" object with Core, a blank "Ground" placeholder),
-// runs frames in game time and plays typed commands (notes/RULES.md, "Player commands").
+// runs frames in game time and plays typed commands (README.md, "Start the game").
 using System;
 using System.Globalization;
 using System.IO;
