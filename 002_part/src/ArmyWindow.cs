@@ -1,8 +1,8 @@
 using FairyGUI;
 
 /// <summary>
-/// The three army renders and the recruit panel, which opens for the army type that ARMY_RECRUIT
-/// carries.
+/// The army building's panel, the three army renders and the recruit panel, which opens for the
+/// army type that ARMY_RECRUIT carries.
 /// </summary>
 public class ArmyWindow : CWindow
 {
@@ -10,6 +10,7 @@ public class ArmyWindow : CWindow
 	public ArmyRender armyRender2;
 	public ArmyRender armyRender3;
 	public ArmyRecruitPanel armyRecruitPanel;
+	public BuildInfoPanel buildInfoPanel;
 
 	public ArmyWindow()
 	{
@@ -39,5 +40,12 @@ public class ArmyWindow : CWindow
 		armyRender2.updateUI(2);
 		armyRender3.updateUI(3);
 		armyRecruitPanel.hide();
+		buildInfoPanel.showData("army");
+	}
+
+	public override void reset()
+	{
+		base.reset();
+		buildInfoPanel.hide();
 	}
 }
