@@ -121,6 +121,7 @@ public class PlayerShell
         var src = Target(path, out string err);
         var dst = src == null ? null : Target(toPath, out err);
         if (dst == null) return err;
+        if (!src.draggable && src.hasEventListeners("onTouchBegin")) return Touch(src, dst);
         if (!src.draggable) return "not draggable: " + path;
         bool started = false, got = false;
         Act(() =>
@@ -130,6 +131,15 @@ public class PlayerShell
             if (started) got = DragDropManager.inst.DropOn(dst);
         });
         return !started ? "no drag started by " + path : got ? null : "nothing takes a drop at " + toPath;
+    }
+
+    // A finger instead (e.g. a joystick): touches the source's centre, moves on the stage to the target's
+    // centre, holds for the frames of one step and lifts there (global coordinates).
+    static string Touch(GObject src, GObject dst)
+    {
+        Vector2 a = src.LocalToGlobal(new Vector2(src.width / 2, src.height / 2)), b = dst.LocalToGlobal(new Vector2(dst.width / 2, dst.height / 2));
+        Act(() => { src.onTouchBegin.Call(new InputEvent { x = a.x, y = a.y }); Stage.inst.onTouchMove.Call(new InputEvent { x = b.x, y = b.y }); });
+        return Act(() => Stage.inst.onTouchEnd.Call(new InputEvent { x = b.x, y = b.y }));
     }
 
     static string Show(StringBuilder sb) { Print(sb, GRoot.inst, 0, ""); return null; }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
+[Collection("Game in process")]
 public class NoticeTests
 {
     class Listener : INotice
