@@ -46,7 +46,7 @@ namespace BehaviorDesigner.Runtime
 
         Node root;
         readonly List<Task> tasks = new List<Task>();
-        bool running, complete, reset;
+        bool running, complete;
 
         public void EnableBehavior()
         {
@@ -55,16 +55,13 @@ namespace BehaviorDesigner.Runtime
                 root = Build(ExternalBehavior.root);
                 foreach (Task t in tasks) t.OnAwake();
             }
-            if (reset && root != null) Abort(root);
-            reset = false;
             running = root != null;
         }
 
-        // pause keeps the running branch for the next EnableBehavior; otherwise the tree starts over.
-        public void DisableBehavior(bool pause = false)
+        // pause keeps the running branch for the next EnableBehavior.
+        public void DisableBehavior(bool pause)
         {
             running = false;
-            reset = !pause;
         }
 
         void Update()

@@ -59,10 +59,10 @@ namespace DG.Tweening
             running.Remove(t);
             if (complete) t.onComplete?.Invoke();
         }
-        public static int Kill(object target, bool complete = false)
+        public static int Kill(object target)
         {
             int n = 0;
-            foreach (var t in running.ToArray()) if (t.target == target) { t.Kill(complete); n++; }
+            foreach (var t in running.ToArray()) if (t.target == target) { t.Kill(); n++; }
             return n;
         }
     }
@@ -78,7 +78,6 @@ namespace DG.Tweening
         public static void Kill(this Tween t, bool complete = false)
         {
             if (t == null || !t.active) return;
-            if (complete) t.setter(1);
             DOTween.Finish(t, complete);
         }
     }

@@ -12,18 +12,13 @@ namespace FairyGUI
     {
         public float x, y;
         public int touchId;
-        public KeyCode keyCode;
     }
 
     public class EventContext
     {
         public EventDispatcher sender { get; internal set; }
-        public object initiator { get; internal set; }
-        public string type { get; internal set; }
         public object data;
-        public InputEvent inputEvent { get; internal set; } = new InputEvent();
         internal bool prevented;
-        public bool isDefaultPrevented => prevented;
         public void PreventDefault() { prevented = true; }
     }
 
@@ -32,21 +27,18 @@ namespace FairyGUI
         EventCallback1 cb1;
         EventCallback0 cb0;
         public EventDispatcher owner { get; }
-        public string type { get; }
-        public EventListener(EventDispatcher owner, string type) { this.owner = owner; this.type = type; }
+        public EventListener(EventDispatcher owner, string type) { this.owner = owner; }
         public bool isEmpty => cb1 == null && cb0 == null;
         public void Add(EventCallback1 c) { cb1 -= c; cb1 += c; }
         public void Add(EventCallback0 c) { cb0 -= c; cb0 += c; }
         public void Remove(EventCallback1 c) { cb1 -= c; }
         public void Remove(EventCallback0 c) { cb0 -= c; }
-        public void Set(EventCallback1 c) { Clear(); if (c != null) Add(c); }
-        public void Set(EventCallback0 c) { Clear(); if (c != null) Add(c); }
         public void Clear() { cb1 = null; cb0 = null; }
         public bool Call() => Call(null);
         public bool Call(object data) => Invoke(new EventContext { data = data });
         internal bool Invoke(EventContext ctx)
         {
-            ctx.sender = owner; ctx.type = type; ctx.initiator ??= owner;
+            ctx.sender = owner;
             cb1?.Invoke(ctx);
             cb0?.Invoke();
             return ctx.prevented;
@@ -78,14 +70,12 @@ namespace FairyGUI
     public class Container : DisplayObject
     {
         public RenderMode renderMode;
-        public Container() { }
         public Container(GameObject gameObject) : base(gameObject) { }
     }
 
     public class GoWrapper : DisplayObject
     {
-        public GameObject wrapTarget { get; private set; }
-        public GoWrapper(GameObject go) { wrapTarget = go; }
+        public GoWrapper(GameObject go) { }
     }
 
     public class Stage : Container
@@ -93,17 +83,14 @@ namespace FairyGUI
         static Stage _inst;
         public static Stage inst => _inst ??= new Stage();
         Stage() : base(new GameObject("Stage")) { gameObject.AddComponent<UIContentScaler>(); }
-        public EventListener onTouchBegin => L("onTouchBegin");
         public EventListener onTouchMove => L("onTouchMove");
         public EventListener onTouchEnd => L("onTouchEnd");
-        public EventListener onKeyDown => L("onKeyDown");
     }
 
     public class UIContentScaler : MonoBehaviour
     {
-        public enum ScreenMatchMode { MatchWidthOrHeight, MatchWidth, MatchHeight }
+        public enum ScreenMatchMode { MatchWidth }
         public ScreenMatchMode screenMatchMode;
-        public int designResolutionX = 1280, designResolutionY = 760;
     }
 
     public static class UIConfig
@@ -117,11 +104,10 @@ namespace FairyGUI
     public class UIPanel : MonoBehaviour
     {
         public string packageName, componentName;
-        public int sortingOrder;
         Container _container;
         public Container container => _container ??= new Container(gameObject);
         public GComponent ui { get; private set; }
-        public void SetSortingOrder(int value, bool apply) { sortingOrder = value; }
+        public void SetSortingOrder(int value, bool apply) { }
         public void CreateUI()
         {
             if (ui != null) return;

@@ -9,7 +9,6 @@ namespace FairyGUI
     public class GObject : EventDispatcher
     {
         public string name = "";
-        public object data;
         public float x, y, width, height, rotation;
         public bool visible = true, touchable = true, grayed, draggable;
         public float alpha = 1;
@@ -27,7 +26,7 @@ namespace FairyGUI
         public EventListener onDragStart => L("onDragStart");
         public EventListener onDrop => L("onDrop");
 
-        public bool enabled { get => !grayed && touchable; set { grayed = !value; touchable = value; } }
+        public bool enabled { set { grayed = !value; touchable = value; } }
         public virtual string text { get => null; set { } }
         public virtual string icon { get => null; set { } }
 
@@ -57,12 +56,12 @@ namespace FairyGUI
             if (_display != null && _display.hasGameObject) UnityEngine.Object.Destroy(_display.gameObject);
         }
 
-        // Stand-in only: a user's click on this object. A check/radio button toggles (and sets its
+        // Stand-in only: a user's click on this object. A radio button toggles (and sets its
         // controller page); onClick bubbles up the parents; reaching a list item also fires the list's onClickItem.
         public void SimulateClick()
         {
             if (this is GButton b) b.ToggleByClick();
-            var ctx = new EventContext { initiator = this };
+            var ctx = new EventContext();
             for (GObject o = this; o != null; o = o.parent)
             {
                 o.L("onClick").Invoke(ctx);
@@ -100,7 +99,6 @@ namespace FairyGUI
             if (dispose) c.Dispose();
             return c;
         }
-        public void RemoveChildren() => RemoveChildren(0, -1, false);
         public void RemoveChildren(int begin, int end, bool dispose)
         {
             if (end < 0 || end >= children.Count) end = children.Count - 1;
@@ -111,14 +109,14 @@ namespace FairyGUI
         public int GetChildIndex(GObject child) => children.IndexOf(child);
         public Controller GetController(string name) => controllers.Find(c => c.name == name);
         public IList<Controller> Controllers => controllers;
-        internal void AddController(Controller c) { c.parent = this; controllers.Add(c); }
+        internal void AddController(Controller c) { controllers.Add(c); }
 
         // Builds the children from the package item's view, then ConstructFromXML with the item's node.
         public virtual void ConstructFromResource()
         {
             if (packageItem == null) return;
             UIPackage.BuildChildren(this, packageItem.owner, packageItem.xml);
-            ConstructFromXML(new Utils.XML(packageItem.xml));
+            ConstructFromXML(new Utils.XML());
         }
         public virtual void ConstructFromXML(Utils.XML xml) { }
         internal virtual void AfterChildren() { }
@@ -139,15 +137,12 @@ namespace FairyGUI
         public void SetContentScaleFactor(int designResolutionX, int designResolutionY, UIContentScaler.ScreenMatchMode mode)
         {
             width = designResolutionX; height = designResolutionY;
-            var s = Stage.inst.gameObject.GetComponent<UIContentScaler>();
-            s.screenMatchMode = mode; s.designResolutionX = designResolutionX; s.designResolutionY = designResolutionY;
         }
     }
 
     public class Controller : EventDispatcher
     {
         public string name;
-        public GComponent parent { get; internal set; }
         internal readonly List<string> pages = new List<string>();
         internal readonly List<GButton> buttons = new List<GButton>();
         int _index;
@@ -167,7 +162,6 @@ namespace FairyGUI
         public string selectedPage
         {
             get => _index >= 0 && _index < pages.Count ? pages[_index] : null;
-            set { int i = pages.IndexOf(value); if (i >= 0) selectedIndex = i; }
         }
     }
 }

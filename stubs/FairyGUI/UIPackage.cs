@@ -13,11 +13,6 @@ namespace FairyGUI.Utils
 {
     public class XML
     {
-        public readonly XmlElement element;
-        public XML(XmlElement element) { this.element = element; }
-        public string name => element.Name;
-        public string GetAttribute(string attr, string def = null) => element.HasAttribute(attr) ? element.GetAttribute(attr) : def;
-        public IEnumerable<XML> Elements() { foreach (XmlNode n in element.ChildNodes) if (n is XmlElement e) yield return new XML(e); }
     }
 }
 
@@ -47,7 +42,6 @@ namespace FairyGUI
         static readonly Dictionary<string, UIPackage> byPath = new Dictionary<string, UIPackage>();
         readonly Dictionary<string, PackageItem> items = new Dictionary<string, PackageItem>();
         public string name { get; private set; }
-        public string assetPath { get; private set; }
 
         public static UIPackage AddPackage(string assetPath)
         {
@@ -57,7 +51,7 @@ namespace FairyGUI
             var doc = new XmlDocument();
             doc.Load(file);
             var root = doc.DocumentElement;
-            p = new UIPackage { assetPath = assetPath, name = root.HasAttribute("name") ? root.GetAttribute("name") : Path.GetFileName(assetPath) };
+            p = new UIPackage { name = root.HasAttribute("name") ? root.GetAttribute("name") : Path.GetFileName(assetPath) };
             foreach (XmlNode n in root.ChildNodes)
             {
                 if (!(n is XmlElement e)) continue;
@@ -96,8 +90,7 @@ namespace FairyGUI
 
         static Type DefaultType(string type) => type switch
         {
-            "button" => typeof(GButton), "label" => typeof(GLabel), "progressbar" => typeof(GProgressBar),
-            "slider" => typeof(GSlider), "list" => typeof(GList), _ => typeof(GComponent)
+            "button" => typeof(GButton), "progressbar" => typeof(GProgressBar), _ => typeof(GComponent)
         };
 
         // The extension class's constructor runs first, then the children are built, then ConstructFromXML.
@@ -124,7 +117,6 @@ namespace FairyGUI
                 var c = new Controller { name = e.GetAttribute("name") };
                 string pages = e.GetAttribute("pages");
                 if (int.TryParse(pages, out int count)) for (int i = 0; i < count; i++) c.pages.Add(i.ToString());
-                else c.pages.AddRange(pages.Split(','));
                 comp.AddController(c);
                 if (e.HasAttribute("selected")) c.SetSelectedIndex(int.Parse(e.GetAttribute("selected")));
             }
@@ -148,10 +140,10 @@ namespace FairyGUI
             {
                 o = e.Name switch
                 {
-                    "text" => new GTextField(), "input" => new GTextInput(), "button" => new GButton(), "label" => new GLabel(),
+                    "text" => new GTextField(), "input" => new GTextInput(), "button" => new GButton(),
                     "loader" => new GLoader(), "image" => new GImage(), "graph" => new GGraph(), "group" => new GGroup(),
                     "list" => new GList(), "slider" => new GSlider(), "progressbar" => new GProgressBar(),
-                    "movieclip" => new GMovieClip(), "component" => new GComponent(),
+                    "component" => new GComponent(),
                     _ => throw new Exception("FairyGUI: unknown element <" + e.Name + "> in " + pkg.name)
                 };
                 if (o is GComponent c && e.HasChildNodes) BuildChildren(c, pkg, e);
@@ -162,7 +154,6 @@ namespace FairyGUI
                 b.relatedPageIndex = int.Parse(e.GetAttribute("page"));
                 b.relatedController.buttons.Add(b);
                 b.SyncWithController();
-                if (!e.HasAttribute("mode")) b.mode = ButtonMode.Radio;
             }
             Apply(o, e, pkg, o.name);
             return o;
@@ -181,14 +172,9 @@ namespace FairyGUI
                     case "y": o.y = F(v); break;
                     case "width": o.width = F(v); break;
                     case "height": o.height = F(v); break;
-                    case "alpha": o.alpha = F(v); break;
-                    case "visible": o.visible = v == "true"; break;
-                    case "grayed": o.grayed = v == "true"; break;
                     case "touchable": o.touchable = v == "true"; break;
                     case "text": case "title": o.text = v; break;
-                    case "icon": case "url": o.icon = v; break;
                     case "mode": if (o is GButton mb) mb.mode = Enum.Parse<ButtonMode>(v, true); break;
-                    case "selected": if (o is GButton sb) sb.selected = v == "true"; break;
                     case "min": if (o is GProgressBar p1) p1.min = F(v); break;
                     case "max": if (o is GProgressBar p2) p2.max = F(v); break;
                     case "value": if (o is GProgressBar p3) p3.value = F(v); break;
@@ -204,15 +190,13 @@ namespace FairyGUI
     {
         static DragDropManager _inst;
         public static DragDropManager inst => _inst ??= new DragDropManager();
-        public GLoader dragAgent { get; } = new GLoader { name = "dragAgent" };
         public bool dragging { get; private set; }
-        public GObject source { get; private set; }
         public object sourceData { get; private set; }
-        public void StartDrag(GObject source, string icon, object sourceData, int touchPointID = -1)
+        public void StartDrag(GObject source, string icon, object sourceData)
         {
-            this.source = source; this.sourceData = sourceData; dragAgent.url = icon; dragging = true;
+            this.sourceData = sourceData; dragging = true;
         }
-        public void Cancel() { dragging = false; source = null; sourceData = null; }
+        public void Cancel() { dragging = false; sourceData = null; }
         // Stand-in only: ends the drag over target; the nearest of target and its parents that listens
         // to onDrop gets it with context.data = the drag's data. False when no drag or no listener.
         public bool DropOn(GObject target)

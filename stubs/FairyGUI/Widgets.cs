@@ -1,5 +1,5 @@
-// Stand-in for FairyGUI's widgets: GTextField, GTextInput, GButton, GLabel, GLoader, GImage, GGraph,
-// GGroup, GList (with GObjectPool), GSlider, GProgressBar, GMovieClip and MovieClip.
+// Stand-in for FairyGUI's widgets: GTextField, GTextInput, GButton, GLoader, GImage, GGraph,
+// GGroup, GList (with GObjectPool), GSlider, GProgressBar and MovieClip.
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
@@ -7,16 +7,15 @@ using UnityEngine;
 
 namespace FairyGUI
 {
-    public enum ButtonMode { Common, Check, Radio }
-    public enum FillType { None, Scale, ScaleMatchHeight, ScaleMatchWidth, ScaleFree, ScaleNoBorder }
-    public enum AlignType { Left, Center, Right }
-    public enum VertAlignType { Top, Middle, Bottom }
+    public enum ButtonMode { Common, Radio }
+    public enum FillType { Scale }
+    public enum AlignType { Center }
+    public enum VertAlignType { Middle }
     public delegate void ListItemRenderer(int index, GObject item);
 
     public class GTextField : GObject
     {
         string _text = "";
-        public Color color = Color.black;
         public override string text { get => _text; set => _text = value ?? ""; }
     }
 
@@ -25,13 +24,12 @@ namespace FairyGUI
         public EventListener onChanged => L("onChanged");
     }
 
-    public class GImage : GObject { public Color color = Color.white; }
+    public class GImage : GObject { }
 
     public class GGraph : GObject
     {
         public Color color = Color.white;
-        public DisplayObject nativeObject { get; private set; }
-        public void SetNativeObject(DisplayObject obj) { nativeObject = obj; }
+        public void SetNativeObject(DisplayObject obj) { }
     }
 
     public class GGroup : GObject { }
@@ -42,18 +40,9 @@ namespace FairyGUI
         public FillType fill;
         public AlignType align;
         public VertAlignType verticalAlign;
-        public Color color = Color.white;
         MovieClip _mc;
         public MovieClip movieClip => _mc ??= new MovieClip();
         public override string icon { get => url; set => url = value; }
-    }
-
-    public class GMovieClip : GObject
-    {
-        MovieClip _mc = new MovieClip();
-        public bool playing { get => _mc.playing; set => _mc.playing = value; }
-        public EventListener onPlayEnd => _mc.onPlayEnd;
-        public void SetPlaySettings(int start, int end, int times, int endAt) => _mc.SetPlaySettings(start, end, times, endAt);
     }
 
     // A placeholder clip has no frames: each loop lasts loopTime seconds of game time;
@@ -65,7 +54,7 @@ namespace FairyGUI
         int times;
         Tweener run;
         public EventListener onPlayEnd => L("onPlayEnd");
-        public bool playing { get => _playing; set { _playing = value; Restart(); } }
+        public bool playing { set { _playing = value; Restart(); } }
         public void SetPlaySettings(int start, int end, int times, int endAt) { this.times = times; Restart(); }
         void Restart()
         {
@@ -84,7 +73,6 @@ namespace FairyGUI
         public bool changeStateOnClick = true;
         public Controller relatedController { get; internal set; }
         public int relatedPageIndex;
-        public EventListener onChanged => L("onChanged");
         public string title { get => _title; set { _title = value ?? ""; var t = GetChild("title"); if (t != null) t.text = _title; } }
         public override string text { get => title; set => title = value; }
         public override string icon { get => _icon; set { _icon = value; var i = GetChild("icon"); if (i != null) i.icon = value; } }
@@ -104,20 +92,8 @@ namespace FairyGUI
         internal void ToggleByClick()
         {
             if (!changeStateOnClick || mode == ButtonMode.Common) return;
-            if (mode == ButtonMode.Check) selected = !selected;
-            else if (!selected) selected = true;
-            else return;
-            onChanged.Call();
+            if (!selected) selected = true;
         }
-    }
-
-    public class GLabel : GComponent
-    {
-        string _title = "", _icon;
-        public string title { get => _title; set { _title = value ?? ""; var t = GetChild("title"); if (t != null) t.text = _title; } }
-        public override string text { get => title; set => title = value; }
-        public override string icon { get => _icon; set { _icon = value; var i = GetChild("icon"); if (i != null) i.icon = value; } }
-        internal override void AfterChildren() { var t = GetChild("title"); if (t != null && _title == "") _title = t.text ?? ""; else title = _title; if (_icon != null) icon = _icon; }
     }
 
     public class GProgressBar : GComponent
@@ -134,7 +110,6 @@ namespace FairyGUI
     public class GObjectPool
     {
         readonly Dictionary<string, Queue<GObject>> pool = new Dictionary<string, Queue<GObject>>();
-        public int count { get { int n = 0; foreach (var q in pool.Values) n += q.Count; return n; } }
         public GObject GetObject(string url)
         {
             if (pool.TryGetValue(url, out var q) && q.Count > 0) return q.Dequeue();
@@ -190,7 +165,6 @@ namespace FairyGUI
         }
         public int selectedIndex
         {
-            get => _selectedIndex;
             set
             {
                 _selectedIndex = value;
@@ -200,7 +174,7 @@ namespace FairyGUI
         internal void ClickItem(GObject item)
         {
             selectedIndex = GetChildIndex(item);
-            onClickItem.Invoke(new EventContext { data = item, initiator = item });
+            onClickItem.Invoke(new EventContext { data = item });
         }
     }
 }

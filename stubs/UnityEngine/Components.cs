@@ -29,13 +29,13 @@ namespace UnityEngine
         public void Play() { }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+    public enum RenderMode { WorldSpace = 2 }
 
     public class Camera : Behaviour { }
 
     public class Collider : Component { }
 
-    public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
+    public enum RigidbodyConstraints { FreezeRotation = 112 }
 
     // no gravity or collisions (there are no colliders to land on): only velocity moves it
     public class Rigidbody : Component

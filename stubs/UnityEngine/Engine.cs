@@ -85,7 +85,7 @@ namespace UnityEngine
             if (m == null) return;
             try
             {
-                if (m.Invoke(b, null) is IEnumerator e) b.StartCoroutine(e);
+                m.Invoke(b, null);
             }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
         }
@@ -129,22 +129,13 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.coroutines) if (c.owner == this && c.root == routine) c.done = true; }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         object wait;
-        double until;
         int steppedFrame = -1;
 
         // what the last yield waits for; never resumes in the frame it yielded
@@ -153,15 +144,13 @@ namespace UnityEngine
             if (Time.frameCount <= steppedFrame) return false;
             switch (wait)
             {
-                case WaitForSeconds _: return Time.now + 1e-6 >= until;
                 case Coroutine c: return c.done;
                 case AsyncOperation a: return a.isDone;
-                case WWW w: return w.isDone;
                 default: return true;
             }
         }
 
-        // runs until the next yield; a yielded IEnumerator runs nested inside this one
+        // runs until the next yield
         internal void Step()
         {
             steppedFrame = Time.frameCount;
@@ -173,14 +162,12 @@ namespace UnityEngine
                 catch (Exception e) { Debug.LogException(e); done = true; return; }
                 if (!more) { stack.Pop(); done = stack.Count == 0; continue; }
                 wait = top.Current;
-                if (wait is IEnumerator nested) { stack.Push(nested); continue; }
-                if (wait is WaitForSeconds s) until = Time.now + s.seconds;
                 return;
             }
         }
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         readonly int doneFrame = Time.frameCount + 1;
         public bool isDone => Time.frameCount >= doneFrame;
@@ -190,14 +177,13 @@ namespace UnityEngine
     public static class Time
     {
         internal static double now, fixedNow;
-        public static float time => (float)now;
         public static float deltaTime { get; internal set; }
         public static float fixedTime => (float)fixedNow;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get; } = 0.02f;
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, A = 97, D = 100, S = 115, W = 119, LeftControl = 306, Mouse0 = 323 }
+    public enum KeyCode { Escape = 27, A = 97, D = 100, S = 115, W = 119, LeftControl = 306, Mouse0 = 323 }
 
     public static class Input
     {

@@ -23,7 +23,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !IsNull(o);
         public override bool Equals(object o) => base.Equals(o);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) { if (!IsNull(obj)) Engine.ScheduleDestroy(obj, t); }
@@ -100,7 +99,6 @@ namespace UnityEngine
         public Transform transform => go?.transform;
         public override string name { get => go?.name; set { if (go != null) go.name = value; } }
         public T GetComponent<T>() => go.GetComponent<T>();
-        public T[] GetComponents<T>() => go.GetComponents<T>();
         internal virtual void EngineTick(float dt, bool fixedStep) { }
     }
 
@@ -127,7 +125,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public string tag { get; set; } = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false, false) { }
         // asset: a Resources template (never live); pending: built by Instantiate, goes live in Attach
         internal GameObject(string name, bool asset, bool pending)
@@ -197,7 +194,6 @@ namespace UnityEngine
             foreach (var g in Engine.objects) if (g.tag == tag && g.activeInHierarchy) return g;
             return null;
         }
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.FindAll(g => g.tag == tag && g.activeInHierarchy).ToArray();
     }
 
     public class Transform : Component
@@ -208,7 +204,7 @@ namespace UnityEngine
         public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Transform parent { get => parentT; set => SetParent(value, true); }
+        public Transform parent { get => parentT; }
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
@@ -254,7 +250,7 @@ namespace UnityEngine
             }
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+        public Vector3 localEulerAngles { set => localRotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
 
         public void Translate(Vector3 translation) => position += rotation * translation;
