@@ -2,27 +2,18 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static PlayerRun;
 
 /// <summary>Issue 4: the Build, Office, Army and Tech windows, played from the main screen.</summary>
 public class CityTests
 {
-    const string M = PlayerRun.Main, Sys = PlayerRun.Ui + "SystemWindow/", B = PlayerRun.Ui + "BuildWindow/";
+    const string M = PlayerRun.Main, B = PlayerRun.Ui + "BuildWindow/";
     const string Up = "click " + B + "buildInfoPanel/btnUp", Sure = "click LayerUI/alertLayer/AlertPanel/btnSure";
-
-    /// <summary>A new game, then the commands (strings or arrays of them).</summary>
-    public static string[] G(params object[] c) => PlayerRun.NewGame.Concat(c.SelectMany(x => x as string[] ?? new[] { (string)x })).ToArray();
-
-    /// <summary>SystemWindow rows clicked (0 gold 100, 1 coin 1000, 2 food 2000, 3 wood, 4 iron 1000, 5 exploit 100).</summary>
-    public static string[] Add(params int[] rows) => rows.Select(r => "click " + Sys + "itemList/" + r)
-        .Prepend("click " + M + "systemBar/btnSystem").Append("click " + Sys + "btnClose").ToArray();
-
-    public static string Toast(string text) => "txtInfo (GTextField) \"" + text + "\"";
-    static string[] Shows(params object[] c) => PlayerRun.Play(G(c)).Split("> show");
 
     [Fact]
     public void BuildUpgradeSpendsTheCostCountsDownAndRaisesTheLevel()
     {
-        string[] s = Shows("click " + M + "bottomPanel/btnBuild", Up, "show", Add(1, 3), "click " + B + "btnPre", "click " + B + "btnNext",
+        string[] s = Shows("click " + M + "bottomPanel/btnBuild", Up, "show", Gm(1, 3), "click " + B + "btnPre", "click " + B + "btnNext",
             Up, "wait 0.5", "show", Up, Sure, "show", "wait 10", "show");
         Assert.Contains(Toast("Not enough resources."), s[1]);
         // btnPre stops at the house (no wrap), btnNext shows the farm; its cost is spent and the timer runs.
@@ -42,7 +33,7 @@ public class CityTests
     [Fact]
     public void SpeedUpCostsGoldByTimeLeftAndTheMaxRowHidesTheUpgrade()
     {
-        string[] s = Shows(Add(0, 1, 1, 1, 3, 3, 3, 4, 4), "click " + M + "bottomPanel/btnBuild",
+        string[] s = Shows(Gm(0, 1, 1, 1, 3, 3, 3, 4, 4), "click " + M + "bottomPanel/btnBuild",
             Up, Up, Sure, Up, Up, Sure, Up, Up, Sure, Up, Up, Sure, "wait 1", "show");
         // House Lv.1-4 build 10, 20, 30, 40 s: ceil(left / 10) = 1 + 2 + 3 + 4 gold.
         Assert.Contains("txtGold (GTextField) \"90\"", s[1]);
@@ -71,8 +62,8 @@ public class CityTests
     public void OfficeUpgradeNeedsAHigherOfficeBuildingAndItsCost()
     {
         string o = PlayerRun.Ui + "OfficeWindow/", upg = "click " + o + "btnUpgrade";
-        string[] s = Shows("click " + M + "bottomPanel/btnOffice", upg, "show", Add(1, 3), "click " + o + "buildInfoPanel/btnUp", "wait 10",
-            upg, "show", Add(5), upg, "wait 0.5", "show");
+        string[] s = Shows("click " + M + "bottomPanel/btnOffice", upg, "show", Gm(1, 3), "click " + o + "buildInfoPanel/btnUp", "wait 10",
+            upg, "show", Gm(5), upg, "wait 0.5", "show");
         Assert.Contains("txtCost (GTextField) \"Next rank Scribe, cost: Coin: 200  Exploit: 10  \"", s[1]);
         Assert.Contains("#8 OfficeRender", s[1]);
         Assert.Contains(Toast("Upgrade the building first."), s[1]);
@@ -90,7 +81,7 @@ public class CityTests
     public void ArmyRecruitSpendsFoodAndTheCountsFollow()
     {
         string a = PlayerRun.Ui + "ArmyWindow/", p = "click " + a + "armyRecruitPanel/", buy = "click " + a + "armyRender1/btnDo";
-        string[] s = Shows("click " + M + "leftPanel/btnArmy", buy, "show", p + "btnCancel", "show", Add(2), buy, p + "btnMax", "show",
+        string[] s = Shows("click " + M + "leftPanel/btnArmy", buy, "show", p + "btnCancel", "show", Gm(2), buy, p + "btnMax", "show",
             p + "btnHalf", p + "btnRecruit", "wait 0.5", "show");
         // No food: nothing to recruit, btnRecruit disabled; archers and cavalry locked at barracks Lv.1.
         Assert.Contains("slider (GSlider) 0/0", s[1]);
@@ -128,7 +119,7 @@ public class CityTests
     public void TechTabsListTheirTechsAndUpgradeToTheLastLevel()
     {
         string t = PlayerRun.Ui + "TechWindow/", up = "click " + t + "techList/0/btnUp";
-        string[] s = Shows("click " + M + "leftPanel/btnTech", up, "show", Add(1, 1, 1, 4, 4, 4), up, "show", up, up,
+        string[] s = Shows("click " + M + "leftPanel/btnTech", up, "show", Gm(1, 1, 1, 4, 4, 4), up, "show", up, up,
             "click " + t + "btn2", "show", "click " + t + "btn1", "wait 0.5", "show");
         Assert.Contains(Toast("Not enough resources."), s[1]);
         // Paid: the row redraws at 1/3 with the next level's cost.

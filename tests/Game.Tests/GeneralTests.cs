@@ -1,5 +1,4 @@
 using Xunit;
-using static ItemTests;
 using static PlayerRun;
 
 // Issue 5: Tavern, General and Formation windows. Dictionary: Wu Ming recurit 100 (always joins), Li Hua -1

@@ -8,16 +8,6 @@ public class ItemTests
 {
     const string Sys = Ui + "SystemWindow/", Forge = Ui + "ForgeWindow/", Gem = Ui + "GemWindow/";
 
-    /// <summary>Plays a new game then the commands (strings or string arrays); returns the output cut at each "show".</summary>
-    public static string[] Shows(params object[] cmds) =>
-        Play(NewGame.Concat(cmds.SelectMany(c => c as string[] ?? new[] { (string)c })).ToArray()).Split("> show");
-
-    /// <summary>Opens SystemWindow, clicks its itemList rows (0 gold 100, 1 coin 1000, 3 wood 1000, 4 iron 1000,
-    /// 6 token 50, 7 Iron Sword, 11 Ruby, 12 Sapphire), closes it.</summary>
-    public static string[] Gm(params int[] rows) =>
-        rows.Select(r => "click " + Sys + "itemList/" + r).Prepend("click " + Main + "systemBar/btnSystem")
-            .Append("click " + Sys + "btnClose").ToArray();
-
     [Fact]
     public void SystemButtonsRaiseStatsAndRoleWindowFollows()
     {

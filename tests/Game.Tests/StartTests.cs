@@ -37,19 +37,19 @@ public class StartTests
     public void MainScreenSavesWithAToastAndOpensAndClosesWindows()
     {
         string save = PlayerRun.NewSave();
-        string[] s = PlayerRun.Play(save, CityTests.G("click " + Bar + "btnSystem", "show", "click " + PlayerRun.Ui + "SystemWindow/itemList/1",
+        string[] s = PlayerRun.Play(save, PlayerRun.G("click " + Bar + "btnSystem", "show", "click " + PlayerRun.Ui + "SystemWindow/itemList/1",
             "click " + PlayerRun.Ui + "SystemWindow/btnClose", "click " + Bar + "btnSave", "wait 0.5", "show", "wait 2.5", "show",
             "click " + Bar + "btnSave", Office, "show", "key Escape", "wait 0.5", "show", Office, "show")).Split("> show");
         // SystemWindow lists every dictionary item.
         Assert.Contains("#13 GmAddRender", s[1]);
         Assert.Contains("txtName (GTextField) \"Emerald\"", s[1]);
         Assert.DoesNotContain("(SystemWindow)", s[2]);
-        Assert.Contains(CityTests.Toast("Save Complete"), s[2]);
+        Assert.Contains(PlayerRun.Toast("Save Complete"), s[2]);
         Assert.Contains("txtCoin (GTextField) \"1000\"", s[2]);
         Assert.Contains("\"coin\":1000", File.ReadAllText(Path.Combine(save, "ResData.txt")));
         // The toast goes by itself; the next one reuses it.
         Assert.DoesNotContain("(MsgPanel)", s[3]);
-        Assert.Contains(CityTests.Toast("Save Complete"), s[4]);
+        Assert.Contains(PlayerRun.Toast("Save Complete"), s[4]);
         Assert.Contains("(OfficeWindow)", s[4]);
         Assert.DoesNotContain("(OfficeWindow)", s[5]);
         Assert.Contains("(OfficeWindow)", s[6]);
@@ -59,7 +59,7 @@ public class StartTests
     public void ClockProducesEveryTwoSecondsAndAutosavesTheGameTime()
     {
         string save = PlayerRun.NewSave(), p = "click " + B + "buildAdjustPanel/";
-        string[] s = PlayerRun.Play(save, CityTests.G("click " + PlayerRun.Main + "leftPanel/btnBuild", "click " + B + "btnNext",
+        string[] s = PlayerRun.Play(save, PlayerRun.G("click " + PlayerRun.Main + "leftPanel/btnBuild", "click " + B + "btnNext",
             "click " + B + "buildDetailPanel/btnAdjust", p + "btnMax", p + "btnSure", "wait 0.5", "show", "wait 2", "show", "wait 60")).Split("> show");
         // One tick: farm workers x 10 food, 2 more people in the house.
         Assert.True(Num(s[1], "txtWorker") > 0);
@@ -75,7 +75,7 @@ public class StartTests
     public void SpeedUpAlertCancelsOrConfirmsThroughItsCallback()
     {
         string up = "click " + B + "buildInfoPanel/btnUp", alert = "click LayerUI/alertLayer/AlertPanel/";
-        string[] s = PlayerRun.Play(CityTests.G(CityTests.Add(0, 1, 3), "click " + PlayerRun.Main + "bottomPanel/btnBuild", up, up, "show",
+        string[] s = PlayerRun.Play(PlayerRun.G(PlayerRun.Gm(0, 1, 3), "click " + PlayerRun.Main + "bottomPanel/btnBuild", up, up, "show",
             alert + "btnCancel", "show", up, alert + "btnSure", "wait 0.5", "show")).Split("> show");
         Assert.Contains("txtInfo (GTextField) \"Finish the building now for 1 gold?\"", s[1]);
         // CANCEL: the alert goes, nothing paid, still building.
@@ -83,7 +83,7 @@ public class StartTests
         Assert.Contains("btnUp (GButton) \"Speed up\"", s[2]);
         Assert.Contains("txtGold (GTextField) \"100\"", s[2]);
         // The alert again (reused), OK: 1 gold paid, the house finished.
-        Assert.Contains(CityTests.Toast("Building finished."), s[3]);
+        Assert.Contains(PlayerRun.Toast("Building finished."), s[3]);
         Assert.Contains("txtLv (GTextField) \"Lv.2\"", s[3]);
         Assert.Contains("txtGold (GTextField) \"99\"", s[3]);
     }
