@@ -4,6 +4,7 @@ using FairyGUI;
 /// <summary>
 /// Builds LayerUI into GRoot, then opens scenes and modules by notice: OPEN_SCENE, LOADING_COMPLETE,
 /// OPEN_MODULE and CLOSE_MODULE. A module is made once from the package of its name and reused.
+/// CLOSE_MODULE hides no scene window (those on sceneLayer): each stays until the next OPEN_SCENE.
 /// </summary>
 public class UIManager : NoticeBase
 {
@@ -53,7 +54,7 @@ public class UIManager : NoticeBase
 				showModule(args[0].ToString(), Common.uiLayer, null);
 				break;
 			case SystemEvent.CLOSE_MODULE:
-				if (moduleDic.TryGetValue(args[0].ToString(), out module))
+				if (moduleDic.TryGetValue(args[0].ToString(), out module) && module.parent != Common.sceneLayer)
 				{
 					module.hide();
 				}

@@ -1,5 +1,6 @@
 // Stands in for the Unity player: boots the game (a "Boot" object with Core, a blank "Ground" placeholder),
-// runs frames in game time and plays typed commands (README.md, "Start the game").
+// gives each loaded scene a new Boot object with Core in place of the old one, runs frames in game time
+// and plays typed commands (README.md, "Start the game").
 using System;
 using System.Globalization;
 using System.IO;
@@ -18,9 +19,16 @@ public class PlayerShell
         Directory.CreateDirectory(saveFolder);
         Application.persistentDataPath = Path.GetFullPath(saveFolder);
         new GameObject("Ground").tag = "Ground";
+        NewCore();
+        // Each scene holds a Core: on a load its object goes with the old scene and the new scene's comes.
+        UnityEngine.SceneManagement.SceneManager.onLoaded += () => { UnityEngine.Object.DestroyImmediate(boot); NewCore(); };
+        Engine.Run(1f);
+    }
+
+    void NewCore()
+    {
         boot = new GameObject("Boot");
         boot.AddComponent<Core>();
-        Engine.Run(1f);
     }
 
     // Runs one command line; returns its output (lines ending in '\n', empty when there is nothing to say).

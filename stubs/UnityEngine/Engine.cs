@@ -92,7 +92,7 @@ namespace UnityEngine
 
         internal static void ScheduleDestroy(Object obj, float t) => doomed.Add((obj, Time.now + t));
 
-        static void DestroyNow(Object obj)
+        internal static void DestroyNow(Object obj)
         {
             if (obj.destroyed) return;
             if (obj is GameObject g)

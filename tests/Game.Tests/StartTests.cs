@@ -15,7 +15,8 @@ public class StartTests
     public void LoadingCreatesEntersAndDeletesTheCharacter()
     {
         string save = PlayerRun.NewSave();
-        string[] s = PlayerRun.Play(save, "click " + PlayerRun.Create + "btnNext", "click " + PlayerRun.Create + "btnCreate", "show",
+        // Escape leaves a scene window (Loading) in place.
+        string[] s = PlayerRun.Play(save, "key Escape", "click " + PlayerRun.Create + "btnNext", "click " + PlayerRun.Create + "btnCreate", "show",
             PlayerRun.NewGame[0], PlayerRun.NewGame[1], PlayerRun.NewGame[2], "show").Split("> show");
         // btnNext picks office type 2; with an empty name btnCreate does nothing.
         Assert.Contains("txtOffice (GTextField) \"Military Officer\"", s[1]);
@@ -53,6 +54,11 @@ public class StartTests
         Assert.Contains("(OfficeWindow)", s[4]);
         Assert.DoesNotContain("(OfficeWindow)", s[5]);
         Assert.Contains("(OfficeWindow)", s[6]);
+        // After a delete and a new character, Escape closes windows made since (the next scene's Core keys them).
+        s = PlayerRun.Play(save, "click " + L + "btnDel", PlayerRun.NewGame[0], PlayerRun.NewGame[1],
+            PlayerRun.NewGame[2], Office, "show", "key Escape", "wait 0.5", "show").Split("> show");
+        Assert.Contains("(OfficeWindow)", s[1]);
+        Assert.DoesNotContain("(OfficeWindow)", s[2]);
     }
 
     [Fact]
