@@ -129,11 +129,23 @@ public class AvatarUI : MonoSprite
       this.produceBullet(position, endPos, 2);
     }
     // The attack-complete timer is armed only when an Animator controller exists, using the
-    // current state's clip length.
+    // Attack clip's length.
     if (!this.hasAni || !((UnityEngine.Object) this.animator.runtimeAnimatorController != (UnityEngine.Object) null))
       return;
-    float length = this.animator.GetCurrentAnimatorStateInfo(0).length;
+    float length = this.clipLength("Attack", 0f);
     App.ins.utlMgr.timerUtl.regist(length, 1, new TimerUtl.timerCall(this.attComplete), false);
+  }
+
+  // The state info still holds the previous clip until the Animator updates, so a clip just
+  // cross-faded to is looked up by name; defaultLength when the controller has no such clip.
+  private float clipLength(string clipName, float defaultLength)
+  {
+    foreach (AnimationClip clip in this.animator.runtimeAnimatorController.animationClips)
+    {
+      if (clip.name == clipName)
+        return clip.length;
+    }
+    return defaultLength;
   }
 
   private void produceBullet(Vector3 startPos, Vector3 endPos, int type)
@@ -168,7 +180,8 @@ public class AvatarUI : MonoSprite
     if (this.hasAni)
     {
       this.playAni("Death");
-      num = this.animator.GetCurrentAnimatorStateInfo(0).length;
+      if ((UnityEngine.Object) this.animator.runtimeAnimatorController != (UnityEngine.Object) null)
+        num = this.clipLength("Death", num);
     }
     App.ins.utlMgr.timerUtl.regist(num, 1, new TimerUtl.timerCall(this.removeAvatar), false);
   }

@@ -11,6 +11,12 @@ public class BeVertigoPlug : BasePlug
     {
     }
 
+    public override void initPlug()
+    {
+        base.initPlug();
+        key = PlugType.HIT;
+    }
+
     public override void start(object args)
     {
             navMeshAgent.enabled = false;

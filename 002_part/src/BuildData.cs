@@ -159,9 +159,9 @@ public class BuildData : BaseData
         if(App.ins.utlMgr.resUtl.reduceRes(buildDicVo.cost)){   
             buildingVo.targetLv = buildDicVo.lv+1;
             buildingVo.buildEndTime = App.ins.systemTime +  buildDicVo.buildTime;
+            return true;
         }
-        // Returns true even when reduceRes fails and no upgrade was started.
-        return true;
+        return false;
     }
 
     public string getOfficeBuildDes(int officeLv,string desc)

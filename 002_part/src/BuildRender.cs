@@ -271,6 +271,7 @@ public class BuildRender:CContainer
   {
     txtLv.text = "Lv." + buildData.produceBuildLv;
     txtName.text = App.ins.language.getL("produce_0001");
+    txtDes.text = App.ins.language.getL("produce_0002");
 
     txtFree.text = App.ins.language.getL("farm_0002", resData.space);
 

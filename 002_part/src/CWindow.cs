@@ -14,7 +14,8 @@ public class CWindow:CModule{
 	}
 
 	void keyDown(object value){
-		if((KeyCode)value==KeyCode.Escape){
+		// Only an open window closes; a closed one stays bound but ignores the key.
+		if((KeyCode)value==KeyCode.Escape && isShow){
 			closeModule();
 		}
 	}

@@ -73,9 +73,8 @@ public class CityInfoPanel:CContainer
 		}
 		//找出兵数量最多的兵种
 		int maxIndex = 0;
-		// All three slots are parsed, so a setup with fewer than three entries leaves nulls and
-		// int.Parse throws. Ties keep the earlier index.
-		for(int i = 1;i < armyNumArry.Length;i++)
+		// Only the slots the setup filled are compared. Ties keep the earlier index.
+		for(int i = 1;i < configArry.Length;i++)
 		{
 			if(int.Parse(armyNumArry[maxIndex]) < int.Parse(armyNumArry[i]))
 			{

@@ -180,16 +180,17 @@ public class Core : MonoSprite
 
     private void loadScene(string sceneName, object args)
     {
-        StartCoroutine(asyncLoad(sceneName));
-        // LOADING_COMPLETE fires as soon as the load starts, not when it finishes.
-        NoticeMgr.instance.callListener("LOADING_COMPLETE", new object[] { sceneName, args });
+        StartCoroutine(asyncLoad(sceneName, args));
         
       
     }
 
-    private IEnumerator asyncLoad(string sceneName)
+    private IEnumerator asyncLoad(string sceneName, object args)
     {
         AsyncOperation async = SceneManager.LoadSceneAsync(sceneName);
+        // LOADING_COMPLETE fires once the scene has loaded; completed still calls it after this
+        // scene's Core has gone with the old scene.
+        async.completed += op => NoticeMgr.instance.callListener("LOADING_COMPLETE", new object[] { sceneName, args });
         yield return async;
     }
 

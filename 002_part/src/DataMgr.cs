@@ -117,6 +117,8 @@ public class DataMgr {
                 try{
 
                 object vo =  JsonConvert.DeserializeObject(str,t);
+                // An empty file gives null, and that type keeps its default state.
+                if(vo != null){
                 string valueName = t.Name;
                 // Lower-cases the first letter of the type name to find the matching field, so
                 // BagData maps to bagData. Field names must follow this pattern.
@@ -125,6 +127,7 @@ public class DataMgr {
                 // recoverData runs on the new object after it is assigned, letting it rebuild
                 // derived state.
                 App.ins.utlMgr.reflexUtil.callFunction(vo,"recoverData",null);
+                }
 
                 }catch{
                     App.ins.trace("RecoverDataError: "+filePath);

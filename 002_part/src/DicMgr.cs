@@ -144,6 +144,9 @@ public class DicMgr : ScriptableObject
 		yield return www;
 		var asset = www.assetBundle.mainAsset as DicMgr;
 		setInstance(asset);
+		// The dictionary stays; the bundle and the download are released.
+		www.assetBundle.Unload(false);
+		www.Dispose();
 	}
 	
 	/// <summary>

@@ -62,5 +62,6 @@ public class FightEnter2
 
   public void stop()
   {
+    App.ins.utlMgr.timerUtl.unRegist(new TimerUtl.timerCall(this.autoAddAvatar));
   }
 }

@@ -70,8 +70,8 @@ public class FightGeneralPanel:CContainer
 	{
 		GeneralWaitVo generalWaitVo = null;
 		for (int i = 0; i < waitList.Count; i++) {
-			generalWaitVo = waitList[i];
-			if (generalWaitVo.generalVo.generalDicVo.key == generalKey) {
+			if (waitList[i].generalVo.generalDicVo.key == generalKey) {
+				generalWaitVo = waitList[i];
 				break;
 			}
 		}

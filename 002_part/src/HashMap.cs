@@ -32,6 +32,11 @@ public class HashMap{
 				keysToValue.RemoveAt(indexKey);
 				keys.RemoveAt(indexKey);
 			}
+			for(int i=0;i<keysToValue.Count;i++){
+				if(keysToValue[i]>index){
+					keysToValue[i]--;
+				}
+			}
 		}
 	}
 
@@ -48,12 +53,12 @@ public class HashMap{
 		int indexKey=keys.IndexOf(key);
 		if(indexKey==-1)return;
 		keys.Remove(key);
-		values.RemoveAt(keysToValue[indexKey]);
+		int index=keysToValue[indexKey];
+		values.RemoveAt(index);
 		keysToValue.RemoveAt(indexKey);
 		for(int i=0;i<keysToValue.Count;i++){
-			// Fixes up indexes above the removed one; the compare uses the key slot, not the value
-			// index that was removed.
-			if(keysToValue[i]>indexKey){
+			// Fixes up value indexes above the removed one.
+			if(keysToValue[i]>index){
 				keysToValue[i]--;
 			}
 		}
@@ -73,8 +78,7 @@ public class HashMap{
 			return null;
 		}
 		index=keysToValue[index];
-		// Guards against a stale mapping after value-only removals and returns null instead of
-		// throwing.
+		// Returns null instead of throwing on a mapping past the end.
 		if(index>=values.Count){
 			return null;
 		}

@@ -13,6 +13,7 @@ public class HumanControl : MonoSprite {
 	private float lastHitTime = 0;
 	public MeleeWeaponTrail trail;
 	public float emitTime = 0f;
+	private bool fireDown;
 
 	private FightMgr challengeMgr;
 	// Use this for initialization
@@ -29,6 +30,10 @@ public class HumanControl : MonoSprite {
 	
 	// Update is called once per frame
 	void Update () {
+		// A press is kept until the next physics step takes it, so none is lost or counted twice.
+		if (Input.GetButtonDown ("Fire1")) {
+			fireDown = true;
+		}
 		// Keys are checked in a fixed order, so W wins over S, A and D when several are held;
 		// releasing any key stops the hero, and the joystick is read only when no key is held or
 		// released.
@@ -62,10 +67,11 @@ public class HumanControl : MonoSprite {
 		// fixed timestep; changing that timestep changes the combo timing.
 		emitTime -= 0.02f;
 		lastHitTime -= 0.02f;
-		if (Input.GetButtonDown ("Fire1")) {//left 
-			// A press once lastHitTime has fallen to 0.2 or below chains into Hit2, unless Hit2 is
+		if (fireDown) {//left 
+			fireDown = false;
+			// A press while lastHitTime is between 0 and 0.2 chains into Hit2, unless Hit2 is
 			// already playing on layer 1; a press before that is ignored.
-			if (lastHitTime <= 0.2f) {
+			if (lastHitTime <= 0.2f && lastHitTime > 0f) {
 				if (animator.GetCurrentAnimatorStateInfo (1).IsName ("hit2") == false) {
 					animator.Play ("Hit2", 1, 0f);
 					// 0.5 after Hit2 against 0.7 after Hit1: Hit2 lets the next swing start

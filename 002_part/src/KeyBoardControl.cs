@@ -13,7 +13,7 @@ public class KeyBoardControl : MonoSprite
     public override void Start()
     {
         base.Start();
-        // If App is not ready when Start runs, keyData stays null and Update will throw on Escape.
+        // If App is not ready when Start runs, keyData stays null and Escape is ignored.
         if (!App.ins.inited)
         {
             return;
@@ -25,7 +25,7 @@ public class KeyBoardControl : MonoSprite
     void Update()
     {
         // GetKey is true on every frame the key is held, so keyDown is written again each frame.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKey(KeyCode.Escape) && keyData != null)
         {
             keyData.keyDown = KeyCode.Escape;
         }

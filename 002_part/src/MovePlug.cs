@@ -3,7 +3,8 @@ using UnityEngine.AI;
 
 public class MovePlug : BasePlug
 {
-    private Vector3 endPoint;
+    // No destination yet, so a first move to any point (the origin too) starts.
+    private Vector3 endPoint = Vector3.positiveInfinity;
 
     public MovePlug(CAvatarMgr avatarMgr) : base(avatarMgr)
     {

@@ -25,12 +25,12 @@ public class ReflexUtl
         PropertyInfo proInfo = rType.GetProperty(proName);
         if (proInfo != null)
         {
-            return this.changeValueType(proInfo.GetValue(value, null), proInfo.GetType()); //转自动类型
+            return this.changeValueType(proInfo.GetValue(value, null), proInfo.PropertyType); //转自动类型
         }
         FieldInfo filInfo = rType.GetField(proName);
         if (filInfo != null)
         {
-            return this.changeValueType(filInfo.GetValue(value), filInfo.GetType()); //转自动类型
+            return this.changeValueType(filInfo.GetValue(value), filInfo.FieldType); //转自动类型
         }
         return null;
     }
@@ -123,6 +123,7 @@ public class ReflexUtl
     public void callFunction(object instance, string functionName, string args)
     {
         MethodInfo[] methodInfos = instance.GetType().GetMethods();
+        this.toObjetMethod = null;
         for (int i = 0; i < methodInfos.Length; i++)
         {
             if (methodInfos[i].Name == functionName)
@@ -130,6 +131,11 @@ public class ReflexUtl
                 this.toObjetMethod = methodInfos[i];
                 break;
             }
+        }
+        // An instance without that method is left alone.
+        if (this.toObjetMethod == null)
+        {
+            return;
         }
         if (args == null)
         {

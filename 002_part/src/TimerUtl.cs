@@ -30,9 +30,9 @@ public class TimerUtl {
 					// A finished timer is removed before its final callback, so the callback may
 					// register again safely.
 					timerHp.removeValueByKey(timerVo.call);
+					// Later entries have shifted down, so this index is visited again.
+					i--;
 				}
-				// The callback runs after removal, and later entries have shifted down, so one
-				// entry can be skipped this tick.
 				timerVo.call(timerVo);
 			}
 		}

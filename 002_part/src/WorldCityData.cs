@@ -88,8 +88,7 @@ public class WorldCityData : BaseData
 			if (cityList[i].cityId == cityId)
 			{
 				cityList[i].progress = progress;
-				// Occupation is only ever set here, never cleared, so a later lower progress keeps
-				// the city occupied.
+				// Occupation is never cleared, so a later lower progress keeps the city occupied.
 				if (progress >= maxProgress)
 				{
 					cityList[i].isOccupy = true;
@@ -98,12 +97,11 @@ public class WorldCityData : BaseData
 				return;
 			}
 		}
-		// A new record is never marked occupied, even when progress already reaches maxProgress on
-		// this first call.
 		WorldCityVo vo = new WorldCityVo();
 		vo.cityId = cityId;
 		vo.progress = progress;
 		vo.maxProgress = maxProgress;
+		vo.isOccupy = progress >= maxProgress;
 		cityList.Add(vo);
 		App.ins.dataMgr.saveData();
 	}
@@ -154,7 +152,7 @@ public class WorldCityData : BaseData
 	public bool autoSearch(string cityId)
 	{
 		WorldCityVo cityVo = getCityVo(cityId);
-		if (cityVo.progress < cityVo.maxProgress)
+		if (cityVo == null || cityVo.progress < cityVo.maxProgress)
 		{
 			return false;
 		}

@@ -49,6 +49,8 @@ public class FightWindow : CWindow
 	//战报
 	private void fightPrepare(object value)
 	{
+		fightTopPanel.show();
+		fightTopPanel.updateUI();
 		fightBottomPanel.show();
 		fightBottomPanel.updateUI();
 		fightGeneralPanel.show();
@@ -83,7 +85,7 @@ public class FightWindow : CWindow
 		fightMgr.bind("fightPrepare",fightPrepare,false);
 		fightMgr.bind("fightReward",fightRewardShow,false);
 		btnBack.onClick.Add(backHandler);
-		// Everything stays hidden until fightPrepare shows the bottom and general panels.
+		// Everything stays hidden until fightPrepare shows the top, bottom and general panels.
 		fightResult.hide();	
 		fightBottomPanel.hide();
 		fightTopPanel.hide();

@@ -172,6 +172,8 @@ namespace UnityEngine
         readonly int doneFrame = Time.frameCount + 1;
         public bool isDone => Time.frameCount >= doneFrame;
         public float progress => isDone ? 1f : 0f;
+        public event Action<AsyncOperation> completed;
+        internal void Complete() => completed?.Invoke(this);
     }
 
     public static class Time

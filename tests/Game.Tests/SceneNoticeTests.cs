@@ -42,10 +42,16 @@ public class SceneNoticeTests : IClassFixture<GameFixture>
     {
         const string Go = Scene + "FightWindow/fightBottomPanel/btnGo";
         NoticeMgr.instance.callListener("OPEN_SCENE", new object[] { "Fight", "1" });
+        // The window comes once the scene has loaded.
+        Assert.False(Shown(Scene + "FightWindow"));
         // A new character has one soldier of each type: the second infantry click is refused.
         string sent = Run("wait 2", "click " + Go + "1", "click " + Go + "1", "wait 0.5", "show");
-        Assert.Contains("txtNum1 (GTextField) \"0\"", sent);
-        Assert.Contains("txtNum2 (GTextField) \"1\"", sent);
+        // On fightPrepare the top panel shows the area, its cities taken and the city's enemies.
+        Assert.Contains("txtName (GTextField) \"Border March\"", sent);
+        Assert.Contains("progressBar (GProgressBar) 0/2", sent);
+        string bottom = sent.Substring(sent.IndexOf("fightBottomPanel"));
+        Assert.Contains("txtNum1 (GTextField) \"0\"", bottom);
+        Assert.Contains("txtNum2 (GTextField) \"1\"", bottom);
         Assert.Contains("txtMyNum (GTextField) \"1/20\"", sent);
         Run("click " + Go + "2", "click " + Go + "3", "wait 0.5");
         Assert.Equal(3, App.ins.dataMgr.fightMgr.currentMgr.getAvatarNum(1));
@@ -67,6 +73,7 @@ public class SceneNoticeTests : IClassFixture<GameFixture>
     {
         const string Arena = Scene + "ChallengeWindow/";
         NoticeMgr.instance.callListener("OPEN_SCENE", new object[] { "Challenge" });
+        Assert.False(Shown(Arena + "btnBack"));
         Run("wait 0.5");
         Assert.True(Shown(Arena + "btnBack"));
         Assert.False(Shown(Arena + "txtScore"));
@@ -89,10 +96,67 @@ public class SceneNoticeTests : IClassFixture<GameFixture>
         mgr.addTeam(3, 1, 1, new Vector3(-8, 0, 80));
         Run("wait 3");
         Assert.True(Vector3.Distance(new Vector3(0, 0, 80), tower.transform.position) > 2, "no charge");
+        // A unit ordered to the origin walks there.
+        CAvatarMgr walker = mgr.addTeam(1, 1, 1, new Vector3(0, 0, 60)).leaderMgr;
+        Run("wait 0.1");
+        walker.stopBehavior();
+        walker.cAvatarAction.moveTo(Vector3.zero);
+        Run("wait 1");
+        Assert.True(walker.transform.position.z < 58, "no move to the origin");
 
         Run("click " + Arena + "btnBack", "wait 1");
         Assert.True(Shown(Scene + "GameUI"));
         Assert.False(Shown(Stick));
         Assert.All((List<CAvatarMgr>)mgr.armyHp.getValueByKey(2), m => Assert.False(m.enabled));
+    }
+
+    [Fact]
+    public void ArenaHeroSwingsHit1FromRestOnAnyFrameThenChainsHit2()
+    {
+        // The hero as the arena scene holds it, far from every unit.
+        var hero = new GameObject("Hero");
+        new GameObject("Model").transform.SetParent(hero.transform);
+        Animator anim = hero.transform.Find("Model").gameObject.AddComponent<Animator>();
+        hero.transform.position = new Vector3(500, 0, 500);
+        HumanControl human = hero.AddComponent<HumanControl>();
+        human.trail = hero.AddComponent<MeleeWeaponTrail>();
+        Run("wait 0.1");
+        // 61 frames apart, the presses fall on every frame of the six that a physics step (0.02 s
+        // against 1/60 s) skips.
+        for (int i = 0; i < 6; i++)
+        {
+            anim.Play("Idle", 1);
+            Input.PressKey(KeyCode.LeftControl);
+            Engine.Frame();
+            Engine.Frame();
+            Assert.True(anim.GetCurrentAnimatorStateInfo(1).IsName("Hit1"), "press " + i);
+            for (int f = 0; f < 59; f++) Engine.Frame();
+        }
+        Input.PressKey(KeyCode.LeftControl);
+        Run("wait 0.55");
+        Input.PressKey(KeyCode.LeftControl);
+        Run("wait 0.05");
+        Assert.True(anim.GetCurrentAnimatorStateInfo(1).IsName("Hit2"));
+        Object.Destroy(hero);
+    }
+
+    class Closes : INotice
+    {
+        public readonly List<string> names = new List<string>();
+        public string[] hasListener() => new[] { "CLOSE_MODULE" };
+        public void callListener(string noticeName, object[] args = null) => names.Add(args[0].ToString());
+    }
+
+    [Fact]
+    public void EscapeReachesOnlyTheOpenWindows()
+    {
+        var closes = new Closes();
+        NoticeMgr.instance.callListener("OPEN_MODULE", new object[] { "OfficeWindow" });
+        NoticeMgr.instance.registListener(closes, closes.hasListener());
+        Run("wait 2", "key Escape");
+        Assert.Equal(new[] { "OfficeWindow" }, closes.names);
+        Run("key Escape");
+        NoticeMgr.instance.removeListener(closes, closes.hasListener());
+        Assert.Equal(new[] { "OfficeWindow" }, closes.names);
     }
 }

@@ -32,6 +32,11 @@ public class StartTests
         Assert.Contains("(CreatePanel)", shown);
         Assert.DoesNotContain("(EnterPanel)", shown);
         Assert.Contains("\"name\":\"\"", File.ReadAllText(Path.Combine(save, "PlayerData.txt")));
+        // An empty save file (a write cut short) leaves that data at its defaults.
+        save = PlayerRun.NewSave();
+        Directory.CreateDirectory(save);
+        File.WriteAllText(Path.Combine(save, "ResData.txt"), "");
+        Assert.Contains("(GameUI)", PlayerRun.Play(save, PlayerRun.G("show")));
     }
 
     [Fact]
