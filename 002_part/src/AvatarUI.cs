@@ -137,9 +137,11 @@ public class AvatarUI : MonoSprite
   }
 
   // The state info still holds the previous clip until the Animator updates, so a clip just
-  // cross-faded to is looked up by name; defaultLength when the controller has no such clip.
+  // cross-faded to is looked up by name; defaultLength without a controller or such a clip.
   private float clipLength(string clipName, float defaultLength)
   {
+    if (!((UnityEngine.Object) this.animator.runtimeAnimatorController != (UnityEngine.Object) null))
+      return defaultLength;
     foreach (AnimationClip clip in this.animator.runtimeAnimatorController.animationClips)
     {
       if (clip.name == clipName)
@@ -180,8 +182,7 @@ public class AvatarUI : MonoSprite
     if (this.hasAni)
     {
       this.playAni("Death");
-      if ((UnityEngine.Object) this.animator.runtimeAnimatorController != (UnityEngine.Object) null)
-        num = this.clipLength("Death", num);
+      num = this.clipLength("Death", num);
     }
     App.ins.utlMgr.timerUtl.regist(num, 1, new TimerUtl.timerCall(this.removeAvatar), false);
   }
