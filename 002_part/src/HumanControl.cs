@@ -72,7 +72,7 @@ public class HumanControl : MonoSprite {
 			// A press while lastHitTime is between 0 and 0.2 chains into Hit2, unless Hit2 is
 			// already playing on layer 1; a press before that is ignored.
 			if (lastHitTime <= 0.2f && lastHitTime > 0f) {
-				if (animator.GetCurrentAnimatorStateInfo (1).IsName ("hit2") == false) {
+				if (animator.GetCurrentAnimatorStateInfo (1).IsName ("Hit2") == false) {
 					animator.Play ("Hit2", 1, 0f);
 					// 0.5 after Hit2 against 0.7 after Hit1: Hit2 lets the next swing start
 					// sooner.

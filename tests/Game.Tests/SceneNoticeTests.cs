@@ -111,7 +111,7 @@ public class SceneNoticeTests : IClassFixture<GameFixture>
     }
 
     [Fact]
-    public void ArenaHeroSwingsHit1FromRestOnAnyFrameThenChainsHit2()
+    public void ArenaHeroSwingsHit1FromRestOnAnyFrameThenChainsHit2Once()
     {
         // The hero as the arena scene holds it, far from every unit.
         var hero = new GameObject("Hero");
@@ -137,6 +137,11 @@ public class SceneNoticeTests : IClassFixture<GameFixture>
         Input.PressKey(KeyCode.LeftControl);
         Run("wait 0.05");
         Assert.True(anim.GetCurrentAnimatorStateInfo(1).IsName("Hit2"));
+        // A press while Hit2 still plays, its timer not yet run out, starts no swing.
+        Run("wait 0.35");
+        Input.PressKey(KeyCode.LeftControl);
+        Run("wait 0.05");
+        Assert.True(human.emitTime < 0.3f, "Hit2 swung again");
         Object.Destroy(hero);
     }
 
