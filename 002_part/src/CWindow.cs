@@ -14,10 +14,15 @@ public class CWindow:CModule{
 	}
 
 	void keyDown(object value){
-		// Only an open window closes; a closed one stays bound but ignores the key.
+		// Only an open window closes; a closed one stays bound until Dispose but ignores the key.
 		if((KeyCode)value==KeyCode.Escape && isShow){
 			closeModule();
 		}
+	}
+
+	public override void Dispose(){
+		base.Dispose();
+		keyData.unBind("keyDown",keyDown);
 	}
 
 	public override void showEffect(){
