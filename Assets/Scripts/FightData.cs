@@ -27,7 +27,7 @@ public class FightData : BaseData
     {
       // setProperty with true appears to notify listeners; the counters are incremented as
       // signals, not as totals.
-      this.setProperty("newSoliderAdd", (object) value, true);
+      this.setProperty("newSoliderAdd", value, true);
     }
   }
 
@@ -39,7 +39,7 @@ public class FightData : BaseData
     }
     set
     {
-      this.setProperty("fightPrepare", (object) value, true);
+      this.setProperty("fightPrepare", value, true);
     }
   }
 
@@ -51,7 +51,7 @@ public class FightData : BaseData
     }
     set
     {
-      this.setProperty("npcBirth", (object) value, true);
+      this.setProperty("npcBirth", value, true);
     }
   }
 
@@ -63,7 +63,7 @@ public class FightData : BaseData
     }
     set
     {
-      this.setProperty("fightWin", (object) value, true);
+      this.setProperty("fightWin", value, true);
     }
   }
 
@@ -75,7 +75,7 @@ public class FightData : BaseData
     }
     set
     {
-      this.setProperty("nextGuanKa", (object) value, true);
+      this.setProperty("nextGuanKa", value, true);
     }
   }
 
@@ -101,7 +101,7 @@ public class FightData : BaseData
   private void initTower()
   {
     for (int index = 0; index < this.towerList.Count; ++index)
-      this.addAvatar(2, 4, 1, this.towerList[index]);
+      this.addAvatar(ForceType.ENEMY, 4, 1, this.towerList[index]);
   }
 
   public void addSelfSolider(int armyType, int addNum)
@@ -109,7 +109,7 @@ public class FightData : BaseData
     // Units are spawned only if the army pool could be reduced by addNum.
     if (!App.ins.dataMgr.armyData.addArmyNum(armyType, -addNum))
       return;
-    this.addTeam(armyType, addNum, 1, false);
+    this.addTeam(armyType, addNum, ForceType.SELF, false);
   }
 
   public void addTeam(int armyType, int addNum, int forceType, bool isStrike = false)
@@ -123,23 +123,23 @@ public class FightData : BaseData
     {
       startPoint = this.fightEnter1.getBirthPoint(armyType, forceType, isStrike);
     }
-    TeamMgr teamMgr1 = (TeamMgr) null;
+    TeamMgr leaderTeam = null;
     for (int index = 0; index < addNum; ++index)
     {
-      TeamMgr teamMgr2 = new TeamMgr();
+      TeamMgr newTeam = new TeamMgr();
       this.addAvatar(forceType, armyType, 1, startPoint);
       // Each unit in the squad is placed 0.5 to the right on X of the previous one.
       startPoint.x += 0.5f;
       // addAvatar clears newSoliderList first, so index 0 is always the unit just made.
-      this.newSoliderList[0].GetComponent<AvatarMgr>().setTeamMgr(teamMgr2);
+      this.newSoliderList[0].GetComponent<AvatarMgr>().setTeamMgr(newTeam);
       // The first unit's TeamMgr leads and runs the timer; later units join it as followers.
-      if (teamMgr1 == null)
+      if (leaderTeam == null)
       {
-        teamMgr1 = teamMgr2;
-        teamMgr2.startMgr();
+        leaderTeam = newTeam;
+        newTeam.startMgr();
       }
       else
-        teamMgr1.addAvatar(teamMgr2.avatarMgr);
+        leaderTeam.addAvatar(newTeam.avatarMgr);
     }
   }
 
@@ -156,47 +156,47 @@ public class FightData : BaseData
       AvatarMgr avatarMgr = gameObject.AddComponent<AvatarMgr>();
       avatarMgr.updateData(avatarVo);
       this.newSoliderList.Add(gameObject);
-      (this.armyHp.getValueByKey((object) forceType) as List<AvatarMgr>).Add(avatarMgr);
+      (this.armyHp.getValueByKey(forceType) as List<AvatarMgr>).Add(avatarMgr);
     }
     ++this.newSoliderAdd;
   }
 
   public GameObject getArmyPrefab(int armyType)
   {
-    string empty = string.Empty;
-    if (armyType == 1)
-      empty = "InfantryPrefab";
-    if (armyType == 2)
-      empty = "ArcherPrefab";
-    if (armyType == 3)
-      empty = "CavalryPrefab";
+    string prefabName = string.Empty;
+    if (armyType == ArmyType.INFANTRY)
+      prefabName = "InfantryPrefab";
+    if (armyType == ArmyType.ARCHER)
+      prefabName = "ArcherPrefab";
+    if (armyType == ArmyType.CAVALRY)
+      prefabName = "CavalryPrefab";
     if (armyType == 4)
-      empty = "TowerPrefab";
+      prefabName = "TowerPrefab";
     // An armyType outside 1..4 loads "Prefabs/Army/" with no name and gets null.
-    return Resources.Load("Prefabs/Army/" + empty) as GameObject;
+    return Resources.Load("Prefabs/Army/" + prefabName) as GameObject;
   }
 
   public AvatarMgr getNearlyEnemy(int selfForce, Vector3 selfPoint)
   {
     // Force 1 searches force 2's list; any other force searches force 1's.
-    List<AvatarMgr> valueByKey = selfForce != 1 ? this.armyHp.getValueByKey((object) 1) as List<AvatarMgr> : this.armyHp.getValueByKey((object) 2) as List<AvatarMgr>;
-    if (valueByKey.Count <= 0)
-      return (AvatarMgr) null;
+    List<AvatarMgr> enemyList = selfForce != ForceType.SELF ? this.armyHp.getValueByKey(ForceType.SELF) as List<AvatarMgr> : this.armyHp.getValueByKey(ForceType.ENEMY) as List<AvatarMgr>;
+    if (enemyList.Count <= 0)
+      return null;
     // Enemies 99999 or more away are never picked.
-    float num1 = 99999f;
-    float num2 = 0.0f;
-    AvatarMgr avatarMgr = (AvatarMgr) null;
-    for (int index = 0; index < valueByKey.Count; ++index)
+    float minDistance = 99999f;
+    float distance = 0.0f;
+    AvatarMgr avatarMgr = null;
+    for (int index = 0; index < enemyList.Count; ++index)
     {
       // Units without an AvatarMonoVo are counted as alive; only ones with hp 0 or less are
       // skipped.
-      if (!((UnityEngine.Object) valueByKey[index].GetComponent<AvatarMonoVo>() != (UnityEngine.Object) null) || valueByKey[index].GetComponent<AvatarMonoVo>().avatarDataVo.hp > 0)
+      if (enemyList[index].GetComponent<AvatarMonoVo>() == null || enemyList[index].GetComponent<AvatarMonoVo>().avatarDataVo.hp > 0)
       {
-        num2 = Vector3.Distance(selfPoint, valueByKey[index].transform.position);
-        if ((double) num2 < (double) num1)
+        distance = Vector3.Distance(selfPoint, enemyList[index].transform.position);
+        if (distance < minDistance)
         {
-          num1 = num2;
-          avatarMgr = valueByKey[index];
+          minDistance = distance;
+          avatarMgr = enemyList[index];
         }
       }
     }
@@ -209,17 +209,17 @@ public class FightData : BaseData
     int def = avatarB.getAvatarVo().def;
     // Damage is twice att minus def with at least 1, e.g. att 10, def 4 gives 12; att 3, def 5
     // gives 2.
-    int num1 = att - def;
-    if (num1 <= 0)
-      num1 = 1;
-    int num2 = num1 * 2;
-    avatarB.getAvatarVo().hp -= num2;
+    int baseDamage = att - def;
+    if (baseDamage <= 0)
+      baseDamage = 1;
+    int damage = baseDamage * 2;
+    avatarB.getAvatarVo().hp -= damage;
     // Hp is clamped at 0, so the return is true exactly when this hit or an earlier one killed the
     // target.
     if (avatarB.getAvatarVo().hp < 0)
       avatarB.getAvatarVo().hp = 0;
     ReportVo reportVo = new ReportVo();
-    reportVo.hit = num2;
+    reportVo.hit = damage;
     reportVo.attMgr1 = avatarA;
     reportVo.defMgr1 = avatarB;
     avatarA.hit(reportVo);
@@ -229,10 +229,10 @@ public class FightData : BaseData
 
   public bool removeAvatar(int selfForce, AvatarMgr avatarMgr)
   {
-    List<AvatarMgr> valueByKey = selfForce == 1 ? this.armyHp.getValueByKey((object) 1) as List<AvatarMgr> : this.armyHp.getValueByKey((object) 2) as List<AvatarMgr>;
-    if (valueByKey.IndexOf(avatarMgr) <= -1)
+    List<AvatarMgr> forceList = selfForce == ForceType.SELF ? this.armyHp.getValueByKey(ForceType.SELF) as List<AvatarMgr> : this.armyHp.getValueByKey(ForceType.ENEMY) as List<AvatarMgr>;
+    if (forceList.IndexOf(avatarMgr) <= -1)
       return false;
-    valueByKey.Remove(avatarMgr);
+    forceList.Remove(avatarMgr);
     return true;
   }
 
@@ -247,8 +247,8 @@ public class FightData : BaseData
     // A new map replaces the old one, so lists held elsewhere from the old map stay cleared, not
     // reused.
     this.armyHp = new HashMap();
-    this.armyHp.addValueByKey((object) 1, (object) new List<AvatarMgr>());
-    this.armyHp.addValueByKey((object) 2, (object) new List<AvatarMgr>());
+    this.armyHp.addValueByKey(ForceType.SELF, new List<AvatarMgr>());
+    this.armyHp.addValueByKey(ForceType.ENEMY, new List<AvatarMgr>());
     if (this.towerList != null)
       this.towerList.Clear();
     this.towerList = new List<Vector3>();
