@@ -46,24 +46,24 @@ public class FightEnter1
     vector3List.Add(new Vector3(15f, 0.0f, -0.5f));
     vector3List.Add(new Vector3(15f, 0.0f, 3f));
     vector3List.Add(new Vector3(15f, 0.0f, 8f));
-    this.birthPointHp.addValueByKey((object) 2, (object) vector3List);
+    this.birthPointHp.addValueByKey(ForceType.ENEMY, vector3List);
     vector3List = new List<Vector3>();
     vector3List.Add(new Vector3(-11f, 0.0f, -0.5f));
     vector3List.Add(new Vector3(-11f, 0.0f, 3f));
     vector3List.Add(new Vector3(-11f, 0.0f, 8f));
-    this.birthPointHp.addValueByKey((object) 1, (object) vector3List);
+    this.birthPointHp.addValueByKey(ForceType.SELF, vector3List);
   }
 
   public Vector3 getBirthPoint(int armyType, int forceType, bool isStrike = false)
   {
     // Types 3 and 4 share slot 2.
-    int key = armyType == 1 ? 0 : (armyType == 2 ? 1 : 2);
-    if (forceType == 1)
-      return (this.birthPointHp.getValueByKey((object) 1) as List<Vector3>)[key];
+    int key = armyType == ArmyType.INFANTRY ? 0 : (armyType == ArmyType.ARCHER ? 1 : 2);
+    if (forceType == ForceType.SELF)
+      return (this.birthPointHp.getValueByKey(ForceType.SELF) as List<Vector3>)[key];
     // A strike by the enemy side spawns it on the player's side points.
     if (isStrike)
-      return (this.birthPointHp.getValueByKey((object) 1) as List<Vector3>)[key];
-    return (this.birthPointHp.getValueByKey((object) 2) as List<Vector3>)[key];
+      return (this.birthPointHp.getValueByKey(ForceType.SELF) as List<Vector3>)[key];
+    return (this.birthPointHp.getValueByKey(ForceType.ENEMY) as List<Vector3>)[key];
   }
 
   private void getNpcBirthVo()
@@ -76,16 +76,16 @@ public class FightEnter1
       this.fightData.nextGuanKa = this.fightData.nextGuanKa + 1;
     }
     else
-      this.npcBirthVo = (NpcBirthVo) null;
+      this.npcBirthVo = null;
   }
 
   private void autoAddAvatar(TimerVO value)
   {
     if (this.npcBirthVo == null)
       return;
-    List<AvatarMgr> valueByKey = this.fightData.armyHp.getValueByKey((object) 2) as List<AvatarMgr>;
+    List<AvatarMgr> enemyList = this.fightData.armyHp.getValueByKey(ForceType.ENEMY) as List<AvatarMgr>;
     // The stage is cleared only when the NPC has nothing left to spawn and no enemy unit is alive.
-    if (!this.npcBirthVo.hasArmyCanBirth() && valueByKey.Count == 0)
+    if (!this.npcBirthVo.hasArmyCanBirth() && enemyList.Count == 0)
     {
       this.crossGuanKa();
       this.getNpcBirthVo();
