@@ -33,31 +33,31 @@ public class FightEnter2
     vector3List.Add(new Vector3(-11f, 0.0f, -0.5f));
     vector3List.Add(new Vector3(-11f, 0.0f, 3f));
     vector3List.Add(new Vector3(-11f, 0.0f, 8f));
-    this.birthPointHp.addValueByKey((object) 2, (object) vector3List);
+    this.birthPointHp.addValueByKey(ForceType.ENEMY, vector3List);
     vector3List = new List<Vector3>();
     vector3List.Add(new Vector3(2f, 0.0f, -0.5f));
     vector3List.Add(new Vector3(2f, 0.0f, 3f));
     vector3List.Add(new Vector3(2f, 0.0f, 8f));
-    this.birthPointHp.addValueByKey((object) 1, (object) vector3List);
+    this.birthPointHp.addValueByKey(ForceType.SELF, vector3List);
   }
 
   public Vector3 getBirthPoint(int armyType, int forceType, bool isStrike = false)
   {
-    int key = armyType == 1 ? 0 : (armyType == 2 ? 1 : 2);
-    if (forceType == 1)
-      return (this.birthPointHp.getValueByKey((object) 1) as List<Vector3>)[key];
+    int key = armyType == ArmyType.INFANTRY ? 0 : (armyType == ArmyType.ARCHER ? 1 : 2);
+    if (forceType == ForceType.SELF)
+      return (this.birthPointHp.getValueByKey(ForceType.SELF) as List<Vector3>)[key];
     if (isStrike)
-      return (this.birthPointHp.getValueByKey((object) 2) as List<Vector3>)[key + 3];
-    return (this.birthPointHp.getValueByKey((object) 2) as List<Vector3>)[key];
+      return (this.birthPointHp.getValueByKey(ForceType.ENEMY) as List<Vector3>)[key + 3];
+    return (this.birthPointHp.getValueByKey(ForceType.ENEMY) as List<Vector3>)[key];
   }
 
   private void autoAddAvatar(TimerVO value)
   {
-    if ((this.fightData.armyHp.getValueByKey((object) 2) as List<AvatarMgr>).Count >= 15)
+    if ((this.fightData.armyHp.getValueByKey(ForceType.ENEMY) as List<AvatarMgr>).Count >= 15)
       return;
     // Army type 1..3 and a 50% strike chance, assuming getInt's upper bound is exclusive; each
     // call adds four units as one squad.
-    this.fightData.addTeam(App.ins.utlMgr.randomUtl.getInt(1, 4), 4, 2, App.ins.utlMgr.randomUtl.getInt(0, 2) == 1);
+    this.fightData.addTeam(App.ins.utlMgr.randomUtl.getInt(1, 4), 4, ForceType.ENEMY, App.ins.utlMgr.randomUtl.getInt(0, 2) == 1);
   }
 
   public void stop()
