@@ -50,7 +50,7 @@ public class TeamMgr
       this.reSearch = 3;
     }
     // Closer than 2.0 units to a live target forces attack state 3, whatever the attack range.
-    if (!this.targetIsAlive() || (double) Vector3.Distance(this.avatarMgr.selfTransform.position, this.targetMgr.selfTransform.position) >= 2.0)
+    if (!this.targetIsAlive() || Vector3.Distance(this.avatarMgr.selfTransform.position, this.targetMgr.selfTransform.position) >= 2.0)
       return;
     this.state = 3;
   }
@@ -128,7 +128,7 @@ public class TeamMgr
     {
       // The squad stays in attack while the target is within attRange; otherwise it goes back to
       // searching.
-      if ((double) Vector3.Distance(this.avatarMgr.selfTransform.position, this.targetMgr.selfTransform.position) <= (double) this.avatarMgr.getAvatarVo().attRange)
+      if (Vector3.Distance(this.avatarMgr.selfTransform.position, this.targetMgr.selfTransform.position) <= this.avatarMgr.getAvatarVo().attRange)
         return;
       this.state = 1;
     }
@@ -140,7 +140,7 @@ public class TeamMgr
     {
       this.state = 1;
     }
-    else if ((double) Vector3.Distance(this.avatarMgr.selfTransform.position, this.targetMgr.selfTransform.position) < (double) this.avatarMgr.getAvatarVo().attRange)
+    else if (Vector3.Distance(this.avatarMgr.selfTransform.position, this.targetMgr.selfTransform.position) < this.avatarMgr.getAvatarVo().attRange)
     {
       this.state = 3;
       // Run right away so a target already in range is checked in the same tick.
@@ -168,8 +168,8 @@ public class TeamMgr
   private bool targetIsAlive()
   {
     // A destroyed Unity object compares equal to null, which counts a removed target as dead.
-    if ((Object) this.targetMgr != (Object) null)
-      return (Object) this.targetMgr.selfTransform != (Object) null;
+    if (this.targetMgr != null)
+      return this.targetMgr.selfTransform != null;
     return false;
   }
 
@@ -207,14 +207,14 @@ public class TeamMgr
   public void removeAllAvatar()
   {
     for (int index = 0; index < this.teamList.Count; ++index)
-      this.teamList[index].changeTeam((TeamMgr) null);
+      this.teamList[index].changeTeam(null);
     this.teamList.Clear();
   }
 
   public void Destroy()
   {
     this.removeAllAvatar();
-    this.avatarMgr = (AvatarMgr) null;
+    this.avatarMgr = null;
     App.ins.utlMgr.timerUtl.unRegist(new TimerUtl.timerCall(this.timerHandler));
   }
 }
