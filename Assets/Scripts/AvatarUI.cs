@@ -40,7 +40,7 @@ public class AvatarUI : MonoSprite
       this.hasAni = false;
     // Force 1 gets Solder3 and every other force Solder4, so the two sides are told apart by
     // material.
-    Material material = this.avatarMonoVo.avatarDataVo.force != 1 ? Resources.Load("Material/Solder4") as Material : Resources.Load("Material/Solder3") as Material;
+    Material material = this.avatarMonoVo.avatarDataVo.force != ForceType.SELF ? Resources.Load("Material/Solder4") as Material : Resources.Load("Material/Solder3") as Material;
     this.bodyRender.material = material;
   }
 
@@ -48,7 +48,7 @@ public class AvatarUI : MonoSprite
   {
     // The bar is reparented away from this object, so it is repositioned every frame to follow the
     // unit.
-    if (!((UnityEngine.Object) this.hpBarTransform != (UnityEngine.Object) null))
+    if (this.hpBarTransform == null)
       return;
     // Towers are taller, so their bar sits at 3.8 above the unit instead of 2.5.
     if (this.avatarMonoVo.avatarDataVo.armyType == 4)
@@ -103,11 +103,11 @@ public class AvatarUI : MonoSprite
   {
     if (!this.hasAni)
       return;
-    if ((UnityEngine.Object) this.animator.runtimeAnimatorController != (UnityEngine.Object) null)
+    if (this.animator.runtimeAnimatorController != null)
       this.animator.CrossFade(actionName, 0.1f);
     if (!this.useTrace)
       return;
-    App.ins.trace((object) actionName);
+    App.ins.trace(actionName);
   }
 
   public void playAttEffect(ReportVo reportVo)
@@ -120,7 +120,7 @@ public class AvatarUI : MonoSprite
       endPos.y = 2f;
       this.produceBullet(position, endPos, 1);
     }
-    if (this.avatarMonoVo.avatarDataVo.armyType == 2)
+    if (this.avatarMonoVo.avatarDataVo.armyType == ArmyType.ARCHER)
     {
       Vector3 position = reportVo.attMgr1.selfTransform.position;
       position.y = 2f;
@@ -130,7 +130,7 @@ public class AvatarUI : MonoSprite
     }
     // The attack-complete timer is armed only when an Animator controller exists, using the
     // Attack clip's length.
-    if (!this.hasAni || !((UnityEngine.Object) this.animator.runtimeAnimatorController != (UnityEngine.Object) null))
+    if (!this.hasAni || this.animator.runtimeAnimatorController == null)
       return;
     float length = this.clipLength("Attack", 0f);
     App.ins.utlMgr.timerUtl.regist(length, 1, new TimerUtl.timerCall(this.attComplete), false);
@@ -140,7 +140,7 @@ public class AvatarUI : MonoSprite
   // cross-faded to is looked up by name; defaultLength without a controller or such a clip.
   private float clipLength(string clipName, float defaultLength)
   {
-    if (!((UnityEngine.Object) this.animator.runtimeAnimatorController != (UnityEngine.Object) null))
+    if (this.animator.runtimeAnimatorController == null)
       return defaultLength;
     foreach (AnimationClip clip in this.animator.runtimeAnimatorController.animationClips)
     {
@@ -178,13 +178,13 @@ public class AvatarUI : MonoSprite
     this.avatarAction.dead();
     // Without animations the body is removed after a fixed 0.5 s; otherwise after the Death clip's
     // length.
-    float num = 0.5f;
+    float removeTime = 0.5f;
     if (this.hasAni)
     {
       this.playAni("Death");
-      num = this.clipLength("Death", num);
+      removeTime = this.clipLength("Death", removeTime);
     }
-    App.ins.utlMgr.timerUtl.regist(num, 1, new TimerUtl.timerCall(this.removeAvatar), false);
+    App.ins.utlMgr.timerUtl.regist(removeTime, 1, new TimerUtl.timerCall(this.removeAvatar), false);
   }
 
   private void resetColor()
@@ -198,7 +198,7 @@ public class AvatarUI : MonoSprite
     // nothing.
     if (!this.fightData.removeAvatar(this.avatarMonoVo.avatarDataVo.force, this.avatarMgr))
       return;
-    UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+    UnityEngine.Object.Destroy(this.gameObject);
   }
 
   /// <summary>
