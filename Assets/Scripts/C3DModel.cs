@@ -123,11 +123,11 @@ public class C3DModel : MonoSprite
 
     Material material = null;
     // Force 1 and 2 each get their own material; any other force gets null.
-    if (_cAvatarMgr.cAvatarData.force == 1)
+    if (_cAvatarMgr.cAvatarData.force == ForceType.SELF)
     {
       material = Resources.Load("Material/Solder1") as Material;
     }
-    else if (_cAvatarMgr.cAvatarData.force == 2)
+    else if (_cAvatarMgr.cAvatarData.force == ForceType.ENEMY)
     {
       material = Resources.Load("Material/Solder2") as Material;
     }
@@ -152,7 +152,7 @@ public class C3DModel : MonoSprite
       produceBullet(startPos, endPos, 1);
     }
 
-    if (_cAvatarMgr.cAvatarData.armyType == 2)
+    if (_cAvatarMgr.cAvatarData.armyType == ArmyType.ARCHER)
     {
 
       Vector3 startPos = reportVo.attMgr.selfTransform.position;
