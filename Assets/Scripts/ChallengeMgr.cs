@@ -22,10 +22,10 @@ public class ChallengeMgr : BaseData
 
   public void start()
   {
-    if(challengeType== "challenge")
+    if(challengeType== ChallengeType.CHALLENGE)
     {
       challengeBirth.start();
-    }else if(challengeType=="fight")
+    }else if(challengeType==ChallengeType.FIGHT)
     {
       fightBirth.start();
     }
@@ -39,10 +39,10 @@ public class ChallengeMgr : BaseData
 
   public CAvatarMgr getNearlyEnemy(int selfForce, Vector3 selfPoint)
   {
-    if(challengeType== "challenge")
+    if(challengeType== ChallengeType.CHALLENGE)
     {
       return challengeBirth.getNearlyEnemy(selfForce, selfPoint);
-    }else if(challengeType=="fight")
+    }else if(challengeType==ChallengeType.FIGHT)
     {
       return fightBirth.getNearlyEnemy(selfForce, selfPoint);
     }
@@ -58,16 +58,16 @@ public class ChallengeMgr : BaseData
     // if that succeeds.
     if (armyData.addArmyNum(armyType,-addNum))
     {
-      addTeam(armyType,addNum,1);
+      addTeam(armyType,addNum,ForceType.SELF);
     } 
   }
 
   public void addTeam(int armyType, int addNum,int forceType,bool isStrike = false)
   {
-    if(challengeType== "challenge")
+    if(challengeType== ChallengeType.CHALLENGE)
     {
       challengeBirth.addTeam(armyType, addNum, forceType, isStrike);
-    }else if(challengeType=="fight")
+    }else if(challengeType==ChallengeType.FIGHT)
     {
       fightBirth.addTeam(armyType, addNum, forceType,isStrike);
     }
@@ -103,12 +103,12 @@ public class ChallengeMgr : BaseData
   private void checkAddExploit(ReportVo reportVo)
   {
     //杀敌时
-    if (reportVo.defMgr.force == 2 && reportVo.hit >= reportVo.defMgr.cAvatarData.hp)
+    if (reportVo.defMgr.force == ForceType.ENEMY && reportVo.hit >= reportVo.defMgr.cAvatarData.hp)
     {
-      if(challengeType== "challenge")
+      if(challengeType== ChallengeType.CHALLENGE)
       {
         return;
-      }else if(challengeType=="fight")
+      }else if(challengeType==ChallengeType.FIGHT)
       {
           fightBirth.addExploit(reportVo.defMgr.cAvatarData);
       }
@@ -122,12 +122,12 @@ public class ChallengeMgr : BaseData
   public void humanKillAddExploit(ReportVo reportVo)
   {
     //杀敌时
-    if (reportVo.defMgr.force == 2 && reportVo.hit >= reportVo.defMgr.cAvatarData.hp)
+    if (reportVo.defMgr.force == ForceType.ENEMY && reportVo.hit >= reportVo.defMgr.cAvatarData.hp)
     {
-      if(challengeType== "challenge")
+      if(challengeType== ChallengeType.CHALLENGE)
       {
         challengeBirth.addExploit(reportVo.defMgr.cAvatarData);
-      }else if(challengeType=="fight")
+      }else if(challengeType==ChallengeType.FIGHT)
       {
         
       }
@@ -158,10 +158,10 @@ public class ChallengeMgr : BaseData
 
   public void removeAvatar(CAvatarMgr value)
   {
-    if(challengeType== "challenge")
+    if(challengeType== ChallengeType.CHALLENGE)
     {
       challengeBirth.removeAvatar(value);
-    }else if(challengeType=="fight")
+    }else if(challengeType==ChallengeType.FIGHT)
     {
       fightBirth.removeAvatar(value);
     }
