@@ -152,9 +152,9 @@ public class AvatarUI : MonoSprite
 
   private void produceBullet(Vector3 startPos, Vector3 endPos, int type)
   {
-    GameObject original = type != 1 ? Resources.Load("Prefabs/Arrow") as GameObject : Resources.Load("Prefabs/Bullet") as GameObject;
-    GameObject gameObject = GameObject.Instantiate<GameObject>(original, this.avatarMgr.transform);
-    gameObject.AddComponent<FlyControl>().flyTo(startPos, endPos, type);
+    GameObject bulletPrefab = type != 1 ? Resources.Load("Prefabs/Arrow") as GameObject : Resources.Load("Prefabs/Bullet") as GameObject;
+    GameObject bullet = GameObject.Instantiate<GameObject>(bulletPrefab, this.avatarMgr.transform);
+    bullet.AddComponent<FlyControl>().flyTo(startPos, endPos, type);
   }
 
   private void attComplete(TimerVO value)
