@@ -190,7 +190,7 @@ public class AvatarAction : MonoSprite
   {
     selfTargetPosition = targetMgr.selfTransform.position;
 
-    if (avatarMonoVo.avatarDataVo.armyType == 3)
+    if (avatarMonoVo.avatarDataVo.armyType == ArmyType.CAVALRY)
     {
       navMeshAgent.areaMask = -1;
     }
@@ -210,7 +210,7 @@ public class AvatarAction : MonoSprite
   public void moveToTeamTarget(Vector3 targetPosition)
   {
     teamTargetPosition = targetPosition;
-    if (avatarMonoVo.avatarDataVo.armyType == 3)
+    if (avatarMonoVo.avatarDataVo.armyType == ArmyType.CAVALRY)
     {
       navMeshAgent.areaMask = -1;
     }
