@@ -17,12 +17,12 @@ public class CAvatarAction
 	private Vector3 teamTargetPosition;
 	public bool moveToComplete;
 	private bool isDead;
-	private FightMgr challengeMgr;
+	private FightMgr fightMgr;
 
 	public CAvatarAction(CAvatarMgr avatarMgr)
 	{
 		this.avatarMgr = avatarMgr;
-		challengeMgr = App.ins.dataMgr.fightMgr;
+		fightMgr = App.ins.dataMgr.fightMgr;
 	}
 
 	public void init()
@@ -294,7 +294,7 @@ public class CAvatarAction
 		}
 
 		if(_state == 11){
-			selfTargetMgr = challengeMgr.getNearlyEnemy(avatarMgr.cAvatarData.force, avatarMgr.selfTransform.position);
+			selfTargetMgr = fightMgr.getNearlyEnemy(avatarMgr.cAvatarData.force, avatarMgr.selfTransform.position);
 			if(targetIsAlive(selfTargetMgr)){
 				float distence = App.ins.utlMgr.commonUtl.distanceV2(avatarMgr.selfTransform.position , selfTargetMgr.selfTransform.position);
 				if(selfTargetMgr.cAvatarData.armyType == 101){
