@@ -27,7 +27,7 @@ public class CAvatarAction
 
 	public void init()
 	{
-		if(avatarMgr.cAvatarData.armyType == 101){
+		if(avatarMgr.cAvatarData.armyType == ArmyType.GATE){
 			avatarMgr.selfTransform.eulerAngles = new Vector3(0,0,0);
 		}else{
 			if(avatarMgr.cTeamMgr.leaderMgr == avatarMgr){
@@ -72,7 +72,7 @@ public class CAvatarAction
 	//是否在执行移动到阵型中
 	public bool isMoveFormation()
 	{
-		if(plug != null && plug.key == "MOVE_FORMATION"){
+		if(plug != null && plug.key == PlugType.MOVE_FORMATION){
 			return true;
 		}
 		return false;
@@ -81,7 +81,7 @@ public class CAvatarAction
 	//是否在移动
 	public bool isMove()
 	{
-		if(plug != null && plug.key == "MOVE"){
+		if(plug != null && plug.key == PlugType.MOVE){
 			return true;
 		}
 		return false;
@@ -90,7 +90,7 @@ public class CAvatarAction
 	//是否在攻击
 	public bool isAttack()
 	{
-		if (plug != null && plug.key == "ATTACK")
+		if (plug != null && plug.key == PlugType.ATTACK)
 		{
 			return true;
 		}
@@ -139,19 +139,19 @@ public class CAvatarAction
 	public void firstAttack(Action<string> call = null)
 	{
 		bool usable = canUseSkill();
-		if(usable && avatarMgr.cAvatarData.isFirstAttack && avatarMgr.cAvatarData.armyType == 1)
+		if(usable && avatarMgr.cAvatarData.isFirstAttack && avatarMgr.cAvatarData.armyType == ArmyType.INFANTRY)
 		{
 			changePlug(typeof(AttVertigoPlug));
 			plug.registCall(call);
 			plug.start(avatarMgr.cAvatarData.targetAvatar);
 		}
-        else if (usable && avatarMgr.cAvatarData.isFirstAttack && avatarMgr.cAvatarData.armyType == 2)
+        else if (usable && avatarMgr.cAvatarData.isFirstAttack && avatarMgr.cAvatarData.armyType == ArmyType.ARCHER)
         {
             changePlug(typeof(AttDoublePlug));
             plug.registCall(call);
             plug.start(avatarMgr.cAvatarData.targetAvatar);
         }
-        else if (usable && avatarMgr.cAvatarData.isFirstAttack && avatarMgr.cAvatarData.armyType == 3)
+        else if (usable && avatarMgr.cAvatarData.isFirstAttack && avatarMgr.cAvatarData.armyType == ArmyType.CAVALRY)
         {
             changePlug(typeof(AttChargePlug));
             plug.registCall(call);
@@ -164,7 +164,7 @@ public class CAvatarAction
 	public bool canUseSkill()
 	{
 		// Targets of army type 101 are immune to opening skills; a null targetAvatar throws here.
-		if(avatarMgr.cAvatarData.targetAvatar.cAvatarData.armyType == 101){
+		if(avatarMgr.cAvatarData.targetAvatar.cAvatarData.armyType == ArmyType.GATE){
 			return false;
 		}
 		return true;
@@ -297,7 +297,7 @@ public class CAvatarAction
 			selfTargetMgr = fightMgr.getNearlyEnemy(avatarMgr.cAvatarData.force, avatarMgr.selfTransform.position);
 			if(targetIsAlive(selfTargetMgr)){
 				float distence = App.ins.utlMgr.commonUtl.distanceV2(avatarMgr.selfTransform.position , selfTargetMgr.selfTransform.position);
-				if(selfTargetMgr.cAvatarData.armyType == 101){
+				if(selfTargetMgr.cAvatarData.armyType == ArmyType.GATE){
 					// Type 101 targets count 3.5 units closer, so units attack a large body from
 					// its edge (for example, distance 5 becomes 1.5).
 					distence -= 3.5f;
