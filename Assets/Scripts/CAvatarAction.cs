@@ -194,7 +194,7 @@ public class CAvatarAction
 
 		// Self states 100 (charged) and 101 (stunned) make preparePlug skip its state choice until
 		// they end.
-		selfState = 100;
+		selfState = ActionType.SKILL_BE_CHARGE;
 		changePlug(typeof(BeChargePlug));
 		plug.registCall(beChargeComplete);
 		plug.start(new object[] { direction, reportVo });
@@ -202,13 +202,13 @@ public class CAvatarAction
 
 	void beChargeComplete(string key)
 	{
-		selfState = 11;
+		selfState = ActionType.SELF_STAND;
 	}
 
 	public void beVertigo(float timer)
 	{
 		if (isDead) return;
-		selfState = 101;
+		selfState = ActionType.SKILL_BE_Vertigo;
 		changePlug(typeof(BeVertigoPlug));
 		plug.registCall(beVertigoComplete);
 		plug.start(timer);
@@ -243,7 +243,7 @@ public class CAvatarAction
 
 			_teamState = value;
 			// Team order 3 is stored as 11, which makes preparePlug choose a target for itself.
-			if(_teamState == 3) _teamState = 11;
+			if(_teamState == ActionType.TEAM_ATTACK) _teamState = ActionType.SELF_STAND;
 		}
 	}
 
@@ -253,7 +253,7 @@ public class CAvatarAction
 			if(isDead)return;
 			// When the previous self state is 10, any new value marks the unit dead and is stored
 			// once; every later write is ignored.
-			if(_selfState == 10){
+			if(_selfState == ActionType.DEAD){
 				isDead = true;
 				_selfState = value;
 				return;
@@ -272,16 +272,16 @@ public class CAvatarAction
 	void preparePlug()
 	{
 		if(isDead){
-            if (_state != 10)
+            if (_state != ActionType.DEAD)
             {
-                _state = 10;
+                _state = ActionType.DEAD;
                 changePlug();
             }
 			return;
 		}
 
 		// While charged or stunned, the state stays as it is.
-		if(_selfState == 100 || _selfState == 101){
+		if(_selfState == ActionType.SKILL_BE_CHARGE || _selfState == ActionType.SKILL_BE_Vertigo){
 			return;
 		}
 
@@ -289,11 +289,11 @@ public class CAvatarAction
 
 		// Team orders 1 and 4 override the unit's own state; otherwise a self state other than 0
 		// or 10 wins.
-		if(_teamState != 1 && _teamState != 4 && _selfState != 10 && _selfState != 0){
+		if(_teamState != ActionType.TEAM_STAND && _teamState != ActionType.TEAM_FOCUS && _selfState != ActionType.DEAD && _selfState != ActionType.ZERO){
 			_state = _selfState;
 		}
 
-		if(_state == 11){
+		if(_state == ActionType.SELF_STAND){
 			selfTargetMgr = fightMgr.getNearlyEnemy(avatarMgr.cAvatarData.force, avatarMgr.selfTransform.position);
 			if(targetIsAlive(selfTargetMgr)){
 				float distence = App.ins.utlMgr.commonUtl.distanceV2(avatarMgr.selfTransform.position , selfTargetMgr.selfTransform.position);
@@ -305,9 +305,9 @@ public class CAvatarAction
 				// In range gives 33, out of range gives 22; with no living enemy the state stays
 				// 11.
 				if(distence <= avatarMgr.cAvatarData.attRange){
-					_state = 33;
+					_state = ActionType.SELF_ATTACK;
 				}else{
-					_state = 22;
+					_state = ActionType.SELF_MOVE;
 				}
 			}
 		}
@@ -327,7 +327,7 @@ public class CAvatarAction
 
 	void moveSelfComplete(string key)
 	{		
-		selfState = 11;
+		selfState = ActionType.SELF_STAND;
 	}
 
 	public void moveToTeamTarget(Vector3 targetPosition)
