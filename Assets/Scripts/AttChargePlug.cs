@@ -13,14 +13,14 @@ public class AttChargePlug : BasePlug {
 
 	public override void initPlug(){
 		base.initPlug ();
-		key = "ATTACK";
+		key = PlugType.ATTACK;
 	}
 
 	public override void start(object args){
 		targetMgr = (CAvatarMgr)args;
 		// The nav agent is switched off so the unit stays still while attacking.
 		navMeshAgent.enabled = false;
-		this.playAni("Idle");
+		this.playAni(AniName.IDLE);
 		this.selfAvatarMgr.cAvatarData.isFirstAttack = false;
 		attack ();
 		// Ends in the same call, so the plug never waits for the animation.
@@ -28,7 +28,7 @@ public class AttChargePlug : BasePlug {
 	}
 
 	private void attack(){
-		playAttEffect (selfAvatarMgr, targetMgr,"CHARGE");
+		playAttEffect (selfAvatarMgr, targetMgr,AttType.CHARGE);
 	}
 
 	public override void clear(){

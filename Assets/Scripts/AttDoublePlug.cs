@@ -13,13 +13,13 @@ public class AttDoublePlug : BasePlug {
 	
 	public override void initPlug(){
 		base.initPlug ();
-		key = "ATTACK";
+		key = PlugType.ATTACK;
 	}
 	
 	public override void start(object args){
 		targetMgr = (CAvatarMgr)args;
 		navMeshAgent.enabled = false;
-		this.playAni("Idle");
+		this.playAni(AniName.IDLE);
 		this.selfAvatarMgr.cAvatarData.isFirstAttack = false;
 		// Registers with a repeat count of 2; the plug ends on the tick where repeat reaches 0.
 		App.ins.utlMgr.timerUtl.regist (0.1f,2,timerHandler,true);
@@ -37,7 +37,7 @@ public class AttDoublePlug : BasePlug {
 			plugEndcall();
 			return;
 		}
-		playAttEffect (selfAvatarMgr, targetMgr,"NORMAL");
+		playAttEffect (selfAvatarMgr, targetMgr,AttType.NORMAL);
 		if (value.repeat == 0) {
 			plugEndcall();
 			return;

@@ -18,7 +18,7 @@ public class AttVertigoPlug : BasePlug
     {
         targetMgr = (CAvatarMgr)args;
         navMeshAgent.enabled = false;
-        playAni("Idle");
+        playAni(AniName.IDLE);
         // Cleared before the strike so this stun attack counts as the unit's first attack only
         // once.
         selfAvatarMgr.cAvatarData.isFirstAttack =false;
@@ -29,7 +29,7 @@ public class AttVertigoPlug : BasePlug
 
     private void attack()
     {
-        playAttEffect(selfAvatarMgr, targetMgr, "NORMAL");
+        playAttEffect(selfAvatarMgr, targetMgr, AttType.NORMAL);
         targetMgr.cAvatarAction.beVertigo(3);
     }
 

@@ -24,7 +24,7 @@ public class AttackPlug : BasePlug
         targetMgr = (CAvatarMgr)args;
         // The agent is switched off so the unit stands still while striking.
         stopNavMeshAgent();
-        playAni("Idle");
+        playAni(AniName.IDLE);
 
         // A target that is dead or already removed gets no effect, but the plug still reports its
         // end below.

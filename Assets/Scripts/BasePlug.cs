@@ -71,10 +71,10 @@ public class BasePlug
             return;
         }
 
-        if (actionName == "Hit1" || actionName == "Hit2")
+        if (actionName == AniName.HIT1 || actionName == AniName.HIT2)
         {
             animator.Play(actionName, 1, 0.1f);
-            animator.Play("Idle", 0);
+            animator.Play(AniName.IDLE, 0);
         }
         else
         {
@@ -82,13 +82,13 @@ public class BasePlug
         }
 
         // The run dust is made once per avatar and then only shown or hidden, never made again.
-        if (actionName == "Run")
+        if (actionName == AniName.RUN)
         {
             if (selfAvatarMgr.runPartical == null)
             {
                 selfAvatarMgr.runPartical =
                     App.ins.utlMgr.skillUtl.getSKill("Run", selfAvatarMgr.selfTransform, Vector3.zero, 0f);
-                if (selfAvatarMgr.cAvatarData.armyType == 4)
+                if (selfAvatarMgr.cAvatarData.armyType == ArmyType.ARTILLERY)
                 {
                     // Army type 4 gets dust at twice the size.
                     selfAvatarMgr.runPartical.transform.localScale=new Vector3(2,2,2);
@@ -143,7 +143,7 @@ public class BasePlug
             targetAvatarMgr.selfTransform.position);
         // Type 101 targets are reached 4 units sooner. Example: at 9 apart with attRange 6, 9 - 4
         // = 5 < 6, so it is in range.
-        if (targetAvatarMgr.cAvatarData.armyType == 101)
+        if (targetAvatarMgr.cAvatarData.armyType == ArmyType.GATE)
         {
             dis -= 4;
         }

@@ -28,7 +28,7 @@ public class BeChargePlug : BasePlug
 
      
         // Runs 10 ticks, 0.02 s apart.
-        App.ins.utlMgr.timerUtl.regist(0.02f, 10, timerHandler, false);
+        App.ins.utlMgr.timerUtl.regist(SysDef.TIMER_GAP, 10, timerHandler, false);
     }
 
     private void timerHandler(TimerVO value)

@@ -39,7 +39,7 @@ public class BeHitPlug : BasePlug
         }
 
         selfAvatarMgr.c2dUI.updateHitUI();
-        if (reportVo.attMgr.cAvatarData.armyType == 4)
+        if (reportVo.attMgr.cAvatarData.armyType == ArmyType.ARTILLERY)
         {
             App.ins.utlMgr.skillUtl.getSKill("Boom", selfTransform, new Vector3(0, 1, 0), 1f);
         }

@@ -20,7 +20,7 @@ public class BeVertigoPlug : BasePlug
     public override void start(object args)
     {
             navMeshAgent.enabled = false;
-            playAni("Idle");
+            playAni(AniName.IDLE);
             // args is the stun time in seconds as text, for example 3. A value that cannot be
             // parsed throws.
             float time =float.Parse( args.ToString());
