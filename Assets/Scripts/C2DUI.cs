@@ -35,7 +35,7 @@ public class C2DUI
 		updateState();
         // The timer repeats without end (-1) until clear() unregisters it, so clear() must run
         // when the avatar is destroyed.
-        App.ins.utlMgr.timerUtl.regist(0.02f, -1, timerHandler, false);
+        App.ins.utlMgr.timerUtl.regist(SysDef.TIMER_GAP, -1, timerHandler, false);
 	}
 
 	void timerHandler(TimerVO value)
@@ -44,12 +44,12 @@ public class C2DUI
 		{
 			// Head offsets per army type; type 101 also gets a larger scale and a higher, wider
 			// offset.
-			if (avatarMgr.cAvatarData.armyType == 100)
+			if (avatarMgr.cAvatarData.armyType == ArmyType.TOWER)
 			{
 				hpBarTransform.position = avatarMgr.selfTransform.position + new Vector3(-0.8f, 4.8f, 1);
-			}else if(avatarMgr.cAvatarData.armyType == 3){
+			}else if(avatarMgr.cAvatarData.armyType == ArmyType.CAVALRY){
 				hpBarTransform.position = avatarMgr.selfTransform.position + new Vector3(-0.8f, 3.1f, 1);
-			}else if(avatarMgr.cAvatarData.armyType == 101){	
+			}else if(avatarMgr.cAvatarData.armyType == ArmyType.GATE){	
 				hpBarTransform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
 				hpBarTransform.position = avatarMgr.selfTransform.position + new Vector3(-2f, 9, 1);
 			}else{

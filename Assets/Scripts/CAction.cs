@@ -53,7 +53,7 @@ public class CAction : BehaviorDesigner.Runtime.Tasks.Action {
     public bool arriveAttRange(CAvatarMgr selfAvatarMgr, CAvatarMgr targetAvatarMgr) {
         float distance = App.ins.utlMgr.commonUtl.distanceV2(selfAvatarMgr.selfTransform.position, targetAvatarMgr.selfTransform.position);
         // Army type 101 is reached 4 units sooner than its centre.
-        if (targetAvatarMgr.cAvatarData.armyType == 101) {
+        if (targetAvatarMgr.cAvatarData.armyType == ArmyType.GATE) {
             distance -= 4;
         }
         
