@@ -58,15 +58,15 @@ public class ArmyRender : CContainer
 		bool isbuy = false;
 
 		if (type == 1) {
-			armyType = (int)ArmyType.INFANTRY;
+			armyType = ArmyType.INFANTRY;
 
 			isbuy = true;
 		} else if (type == 2) {
-			armyType = (int)ArmyType.ARCHER;
+			armyType = ArmyType.ARCHER;
 
 			isbuy = buildData.armyBuildingVo.buildLv >= 5 ? true : false;
 		} else if (type == 3) {
-			armyType = (int)ArmyType.CAVALRY;
+			armyType = ArmyType.CAVALRY;
 
 			isbuy = buildData.armyBuildingVo.buildLv >= 10 ? true : false;
 		}
