@@ -16,11 +16,11 @@ public class ArmyData : BaseData
     {
         switch (armyType)
         {
-            case 1:
+            case ArmyType.INFANTRY:
                 return infantryNum;
-            case 2:
+            case ArmyType.ARCHER:
                 return archerNum;
-            case 3:
+            case ArmyType.CAVALRY:
                 return cavalryNum;
         }
 
@@ -31,13 +31,13 @@ public class ArmyData : BaseData
     {
         switch (armyType)
         {
-            case 1:
+            case ArmyType.INFANTRY:
                 infantryNum = num;
                 break;
-            case 2:
+            case ArmyType.ARCHER:
                 archerNum = num;
                 break;
-            case 3:
+            case ArmyType.CAVALRY:
                 cavalryNum = num;
                 break;
         }

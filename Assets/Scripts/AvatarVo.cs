@@ -29,7 +29,7 @@ public class AvatarVo : BaseVo
 	{
 		this.armyType = armyType;
 		this.force = force;
-		if (armyType == 1)
+		if (armyType == ArmyType.INFANTRY)
 		{
 			name = "步兵";
 			att = 15;
@@ -38,7 +38,7 @@ public class AvatarVo : BaseVo
 			attRange = 2f;
 			hp = maxHp = 100;
 		}
-		else if (armyType == 2)
+		else if (armyType == ArmyType.ARCHER)
 		{
 			name = "弓兵";
 			att = 18;
@@ -47,7 +47,7 @@ public class AvatarVo : BaseVo
 			attRange = 5f;
 			hp = maxHp = 100;
 		}
-		else if (armyType == 3)
+		else if (armyType == ArmyType.CAVALRY)
 		{
 			name = "骑兵";
 			att = 25;
@@ -56,7 +56,7 @@ public class AvatarVo : BaseVo
 			attRange = 1.5f;
 			hp = maxHp = 60;
 		}
-		else if (armyType == 100)
+		else if (armyType == ArmyType.TOWER)
 		{
 			name = "箭塔";
 			att = 50;
