@@ -33,8 +33,8 @@ public class BirthMgrBase{
         this.birthInit();
         armyHp.clear();
         // Each start replaces the unit lists, so units from the last fight are no longer tracked.
-        armyHp.addValueByKey(1, new List<CAvatarMgr>());
-        armyHp.addValueByKey(2, new List<CAvatarMgr>());
+        armyHp.addValueByKey(ForceType.SELF, new List<CAvatarMgr>());
+        armyHp.addValueByKey(ForceType.ENEMY, new List<CAvatarMgr>());
 
 		if (towerList != null)
 			towerList.Clear ();
@@ -85,7 +85,7 @@ public class BirthMgrBase{
         
         // Force 1 comes from the right and the other force from the left; this decides both the
         // formation offset and the facing.
-        string fromDirection = forceType == 1 ? "right" : "left";
+        string fromDirection = forceType == ForceType.SELF ? "right" : "left";
         CTeamMgr teamMgr = new CTeamMgr();
         // The loop indexes posList, so addNum must not be larger than the formation's slot count.
         int[] posList = FormationPosition.getPosList(teamMgr.formationData.formationType);
@@ -141,7 +141,7 @@ public class BirthMgrBase{
     {
         // Searches the opposing force's list, skipping units with no data or zero hp; it returns
         // null when none is alive.
-        List<CAvatarMgr> teamArr = selfForce == 1 ? this.armyHp.getValueByKey(2) as List<CAvatarMgr> : this.armyHp.getValueByKey(1) as List<CAvatarMgr>;
+        List<CAvatarMgr> teamArr = selfForce == ForceType.SELF ? this.armyHp.getValueByKey(ForceType.ENEMY) as List<CAvatarMgr> : this.armyHp.getValueByKey(ForceType.SELF) as List<CAvatarMgr>;
         if (teamArr.Count <= 0)
         {
             return null;
@@ -191,8 +191,8 @@ public class BirthMgrBase{
 		
 		running = false;
 		App.ins.utlMgr.timerUtl.unRegist (autoAddAvatar);
-		this.stopArmyList(1);
-		this.stopArmyList(2);
+		this.stopArmyList(ForceType.SELF);
+		this.stopArmyList(ForceType.ENEMY);
 	}
 
 	public void sendNotice(string noticeName, object[] args=null)
