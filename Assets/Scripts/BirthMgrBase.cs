@@ -170,8 +170,8 @@ public class BirthMgrBase{
 
     public int getAvatarNum(int force)
     {
-        List<CAvatarMgr> team1Arr = this.armyHp.getValueByKey(force) as List<CAvatarMgr>;
-        return team1Arr.Count;
+        List<CAvatarMgr> teamArr = this.armyHp.getValueByKey(force) as List<CAvatarMgr>;
+        return teamArr.Count;
     }
 
     private void stopArmyList(int force)
