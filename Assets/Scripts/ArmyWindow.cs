@@ -40,7 +40,7 @@ public class ArmyWindow : CWindow
 		armyRender2.updateUI(2);
 		armyRender3.updateUI(3);
 		armyRecruitPanel.hide();
-		buildInfoPanel.showData("army");
+		buildInfoPanel.showData(BuildType.ARMY);
 	}
 
 	public override void reset()

@@ -52,8 +52,8 @@ public class BuildAdjustPanel:CContainer
 		int empNo = System.Convert.ToInt16(slider.value);
 		if (empNo <= buildingVo.maxWorker) {
 			buildingVo.worker = empNo;
-			sendNotice("BUILD_ADJUST_COMPLETE", null);
-			App.ins.soundUtl.playSound("S_Success");
+			sendNotice(NoticeEvent.BUILD_ADJUST_COMPLETE, null);
+			App.ins.soundUtl.playSound(SoundName.SOUND_SUCCESS);
 		}
 	}
 

@@ -50,7 +50,7 @@ public class BuildDetailPanel:CContainer
 		btnAdjust.visible = true;
 		// Houses take no workers, so the adjust button is hidden. The tip then depends only on
 		// whether more than 5 people are idle.
-		if (buildType == "house") {
+		if (buildType == BuildType.HOUSE) {
 			btnAdjust.visible = false;
 			if (buildData.freePeople > 5)
 				txtTalk.text = App.ins.language.getL("house_0004");
@@ -71,7 +71,7 @@ public class BuildDetailPanel:CContainer
 
 	void showAdjustPanel()
 	{
-		sendNotice("BUILD_ADJUST",new object[]{buildType});
+		sendNotice(NoticeEvent.BUILD_ADJUST,new object[]{buildType});
 	}
 
 	void timerHandler(TimerVO value)

@@ -55,7 +55,7 @@ public class BuildInfoPanel:CContainer
 			txtCostName.visible = true;
 			txtCost.text = App.ins.utlMgr.resUtl.getRewardShowStr(nextBuildDicVo.cost);
 
-			if (buildingVo.buildDicVo.key == "office") {
+			if (buildingVo.buildDicVo.key == BuildType.OFFICE) {
 				txtDesc.text = buildData.getOfficeBuildDes(buildingVo.buildLv + 1,nextBuildDicVo.desc);
 			} else {
 				txtDesc.text = nextBuildDicVo.desc;

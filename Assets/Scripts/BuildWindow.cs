@@ -29,23 +29,23 @@ public class BuildWindow:CWindow
 	{
 		base.ConstructFromXML(xml);
 		// The array order is the page order, and pageIndex indexes into it.
-		buildTypeArr = new string[] { "house", "farm", "wood", "iron" };
+		buildTypeArr = new string[] { BuildType.HOUSE, BuildType.FARM, BuildType.WOOD, BuildType.IRON };
 		c1 = GetController("c1");
 	}
 
 	public override string[] hasListener()
 	{
-		return new string[]{"BUILD_ADJUST","BUILD_ADJUST_COMPLETE"};
+		return new string[]{NoticeEvent.BUILD_ADJUST,NoticeEvent.BUILD_ADJUST_COMPLETE};
 	}
 
 	public override void callListener(string noticeName, object[] args)
 	{
 		switch (noticeName) {
-			case "BUILD_ADJUST":
+			case NoticeEvent.BUILD_ADJUST:
 				buildAdjustPanel.showData(args[0].ToString());
 				break;
 			// After workers change, both panels reload so their counts and production agree.
-			case "BUILD_ADJUST_COMPLETE":
+			case NoticeEvent.BUILD_ADJUST_COMPLETE:
 				buildAdjustPanel.hide();
 				updateUI();
 				break;
