@@ -36,11 +36,11 @@ public class BuildAdjustPanel:CContainer
 		buildingVo = buildData.getBuildingVo(buildType);
 
 		// Current workers count as available, since reassigning them frees them first.
-		int tmp = buildData.freePeople + (int)buildingVo.worker;
-		maxPeople = (int)Mathf.Min(tmp, buildingVo.maxWorker);
+		int availablePeople = buildData.freePeople + buildingVo.worker;
+		maxPeople = Mathf.Min(availablePeople, buildingVo.maxWorker);
 
 		slider.max = maxPeople;
-		slider.value = (double)buildingVo.worker;
+		slider.value = buildingVo.worker;
 
 		show();
 	}
