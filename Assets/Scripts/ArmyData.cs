@@ -61,7 +61,7 @@ public class ArmyData : BaseData
     {
         // Each soldier costs 100 food. For example, 5 soldiers need 500.
         int needFood = num*100;
-        ResVo resVo = App.ins.utlMgr.resUtl.getResVo("item", "food", needFood);
+        ResVo resVo = App.ins.utlMgr.resUtl.getResVo(ItemType.ITEM, "food", needFood);
         if (App.ins.utlMgr.resUtl.reduceRes(resVo))
         {
             // Food is spent before the add, and the add's result is ignored, so an unknown type

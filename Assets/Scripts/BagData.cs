@@ -34,11 +34,11 @@ public class BagData : BaseData
     public bool hasEquip(WeaponResVo value)
     {
         ResVo tempVo;
-        if(value.type == "weapon"){
+        if(value.type == ItemType.WEAPON){
             WeaponResVo weaponVo;
             weaponList.TryGetValue(value.keyId,out weaponVo);
             tempVo = weaponVo;
-        }else if(value.type == "gem"){
+        }else if(value.type == ItemType.GEM){
             GemResVo gemVo;
             gemList.TryGetValue(value.keyId,out gemVo);
             tempVo = gemVo;
@@ -54,14 +54,14 @@ public class BagData : BaseData
     /// </summary>
     public void pushToBag(ResVo value)
     {
-        if(value.type == "weapon"){
+        if(value.type == ItemType.WEAPON){
             if(weaponList.ContainsKey(value.keyId)){
                 weaponList.Remove(value.keyId);
             }
             // The "as" cast yields null if the object is not a WeaponResVo, and that null is
             // stored under the key.
             weaponList.Add(value.keyId,value as WeaponResVo);
-        }else if(value.type == "gem"){
+        }else if(value.type == ItemType.GEM){
             if(gemList.ContainsKey(value.keyId)){
                 gemList.Remove(value.keyId);
             }
@@ -82,11 +82,11 @@ public class BagData : BaseData
     /// </summary>
     public void removeFrombag(ResVo value)
     {
-        if(value.type == "weapon"){
+        if(value.type == ItemType.WEAPON){
             if(weaponList.ContainsKey(value.keyId)){
                 weaponList.Remove(value.keyId);
             }
-        }else if(value.type == "gem"){
+        }else if(value.type == ItemType.GEM){
             if(gemList.ContainsKey(value.keyId)){
                 gemList.Remove(value.keyId);
             }

@@ -106,7 +106,7 @@ public class BuildInfoPanel:CContainer
 	void callHandler(string result)
 	{
 		if (result == AlertPanel.OK) {
-			ResVo goldResVo = App.ins.utlMgr.resUtl.getResVo("item","gold",1);
+			ResVo goldResVo = App.ins.utlMgr.resUtl.getResVo(ItemType.ITEM,"gold",1);
 			// The cost is recomputed on confirm, because time passed while the dialog was open.
 			goldResVo.num = (int)Mathf.Ceil((buildingVo.buildEndTime - App.ins.systemTime)/10);
 			if (App.ins.utlMgr.resUtl.reduceRes(goldResVo)) {
