@@ -58,8 +58,7 @@ public class ArmyRecruitPanel : CContainer
 	private int getMaxNum ()
 	{
 		// Each unit costs 100 food; integer division drops the rest, so 250 food allows 2.
-		int foodNum = resData.food / 100;
-		return foodNum;
+		return resData.food / 100;
 	}
 
 	private void halfhandler ()
