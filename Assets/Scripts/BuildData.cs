@@ -18,16 +18,16 @@ public class BuildData : BaseData
     public BuildingVo generalBuildingVo;
     public BuildData()
     {        
-        armyBuildingVo = new BuildingVo("army");
-        houseBuildingVo = new BuildingVo("house");
-        farmBuildingVo = new BuildingVo("farm");
-        woodBuildingVo = new BuildingVo("wood");
-        ironBuildingVo = new BuildingVo("iron");
-        techBuildingVo = new BuildingVo("tech");
-        officeBuildingVo = new BuildingVo("office");
-        tarvenBuildingVo = new BuildingVo("tavern");
-        formationBuildingVo = new BuildingVo("formation");
-        generalBuildingVo = new BuildingVo("general");
+        armyBuildingVo = new BuildingVo(BuildType.ARMY);
+        houseBuildingVo = new BuildingVo(BuildType.HOUSE);
+        farmBuildingVo = new BuildingVo(BuildType.FARM);
+        woodBuildingVo = new BuildingVo(BuildType.WOOD);
+        ironBuildingVo = new BuildingVo(BuildType.IRON);
+        techBuildingVo = new BuildingVo(BuildType.TECH);
+        officeBuildingVo = new BuildingVo(BuildType.OFFICE);
+        tarvenBuildingVo = new BuildingVo(BuildType.TAVERN);
+        formationBuildingVo = new BuildingVo(BuildType.FORMATION);
+        generalBuildingVo = new BuildingVo(BuildType.GENERAL);
         registList();
     }
 
@@ -79,28 +79,28 @@ public class BuildData : BaseData
     /// </summary>
     public BuildingVo getBuildingVo(string buildType)
     {
-        if(buildType == "army"){
+        if(buildType == BuildType.ARMY){
            return armyBuildingVo;
-        }else if(buildType == "house"){
+        }else if(buildType == BuildType.HOUSE){
            return houseBuildingVo;
         }
-        else if(buildType == "farm"){
+        else if(buildType == BuildType.FARM){
            return farmBuildingVo;
         }
-        else if(buildType == "wood"){
+        else if(buildType == BuildType.WOOD){
            return woodBuildingVo;
         }
-        else if(buildType == "iron"){
+        else if(buildType == BuildType.IRON){
            return ironBuildingVo;
-        }else if(buildType == "tech"){
+        }else if(buildType == BuildType.TECH){
            return techBuildingVo;
-        }else if(buildType == "office"){
+        }else if(buildType == BuildType.OFFICE){
            return officeBuildingVo;
-        }else if(buildType == "tavern"){
+        }else if(buildType == BuildType.TAVERN){
            return tarvenBuildingVo;
-        }else if(buildType == "formation"){
+        }else if(buildType == BuildType.FORMATION){
            return formationBuildingVo;
-        }else if(buildType == "general"){
+        }else if(buildType == BuildType.GENERAL){
            return generalBuildingVo;
         }
         return null;
@@ -111,28 +111,28 @@ public class BuildData : BaseData
     /// </summary>
     public int getBuildingLv(string buildType)
     {
-        if(buildType == "army"){
+        if(buildType == BuildType.ARMY){
            return armyBuildingVo.buildLv;
-        }else if(buildType == "house"){
+        }else if(buildType == BuildType.HOUSE){
            return houseBuildingVo.buildLv;
         }
-        else if(buildType == "farm"){
+        else if(buildType == BuildType.FARM){
            return farmBuildingVo.buildLv;
         }
-        else if(buildType == "wood"){
+        else if(buildType == BuildType.WOOD){
            return woodBuildingVo.buildLv;
         }
-        else if(buildType == "iron"){
+        else if(buildType == BuildType.IRON){
            return ironBuildingVo.buildLv;
-        }else if(buildType == "tech"){
+        }else if(buildType == BuildType.TECH){
            return techBuildingVo.buildLv;
-        }else if(buildType == "office"){
+        }else if(buildType == BuildType.OFFICE){
            return officeBuildingVo.buildLv;
-        }else if(buildType == "tavern"){
+        }else if(buildType == BuildType.TAVERN){
            return tarvenBuildingVo.buildLv;
-        }else if(buildType == "formation"){
+        }else if(buildType == BuildType.FORMATION){
            return formationBuildingVo.buildLv;
-        }else if(buildType == "general"){
+        }else if(buildType == BuildType.GENERAL){
            return generalBuildingVo.buildLv;
         }
         return 0;
