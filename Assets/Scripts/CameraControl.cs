@@ -5,7 +5,7 @@ public class CameraControl : MonoSprite
 	public Camera camer1, camer2;
 	public Transform bodyTransform;
     public Vector3 startPos;
-	FightMgr challengeMgr;
+	FightMgr fightMgr;
 
 	bool isShowCamer1 = true;
 
@@ -27,9 +27,9 @@ public class CameraControl : MonoSprite
 		camer2 = selfTransform.Find("HumanCamera2").GetComponent<Camera>();
 		startPos = camer2.transform.localPosition;
 		bodyTransform = selfTransform.Find("Model").transform;
-		challengeMgr = App.ins.dataMgr.fightMgr;
+		fightMgr = App.ins.dataMgr.fightMgr;
 
-		challengeMgr.bind("changeView", changeViewHandler);
+		fightMgr.bind("changeView", changeViewHandler);
 		showCamer();
 	}
 
@@ -61,8 +61,8 @@ public class CameraControl : MonoSprite
 	{
 		base.OnDestroy();
 		// Stays null when Start returned early, so unbinding is skipped.
-		if(challengeMgr!=null){
-			challengeMgr.unBind("changeView", changeViewHandler);
+		if(fightMgr!=null){
+			fightMgr.unBind("changeView", changeViewHandler);
 		}
 	}
 

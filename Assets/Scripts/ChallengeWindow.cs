@@ -9,7 +9,7 @@ public class ChallengeWindow:CWindow
 	public GGroup killGroup;
 	public GTextField txtScore;
 	
-	FightMgr challengeMgr;
+	FightMgr fightMgr;
 	int score = 0;
 
 	public ChallengeWindow()
@@ -20,7 +20,7 @@ public class ChallengeWindow:CWindow
 	public override void ConstructFromXML(XML xml)
 	{
 		base.ConstructFromXML(xml);
-		challengeMgr = App.ins.dataMgr.fightMgr;
+		fightMgr = App.ins.dataMgr.fightMgr;
 	}
 
 	public override void initConfig(object args)
@@ -49,18 +49,18 @@ public class ChallengeWindow:CWindow
 
 	void startHandler(TimerVO value)
 	{
-		challengeMgr.start("challenge");
+		fightMgr.start("challenge");
 	}
 
 	void clickHandler(EventContext context)
 	{
 		if (context.sender == btnBack) {
-			challengeMgr.stop();
+			fightMgr.stop();
 			sendNotice("OPEN_SCENE", new object[]{"Main"});
 		} else if (context.sender == btnChange) {
 			// Each press advances the manager's view counter. The button is hidden in release
 			// builds.
-			challengeMgr.changeView++;
+			fightMgr.changeView++;
 		}
 	}
 
@@ -74,8 +74,8 @@ public class ChallengeWindow:CWindow
 		btnBack.onClick.Add(clickHandler);
 		btnChange.onClick.Add(clickHandler);
 
-		challengeMgr.bind("fightPrepare", fightPrepare);
-		challengeMgr.bind("killScoreAdd", killScoreAdd);
+		fightMgr.bind("fightPrepare", fightPrepare);
+		fightMgr.bind("killScoreAdd", killScoreAdd);
 
 		// The fight starts once, one second after the window opens, not inside startup.
 		App.ins.utlMgr.timerUtl.regist(1f, 1, startHandler);
@@ -88,8 +88,8 @@ public class ChallengeWindow:CWindow
 		btnBack.onClick.Remove(clickHandler);
 		btnChange.onClick.Remove(clickHandler);
 
-		challengeMgr.unBind("fightPrepare",fightPrepare);
-		challengeMgr.unBind("killScoreAdd",killScoreAdd);
+		fightMgr.unBind("fightPrepare",fightPrepare);
+		fightMgr.unBind("killScoreAdd",killScoreAdd);
 	}
 	#endregion
 }
