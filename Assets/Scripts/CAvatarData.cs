@@ -49,14 +49,14 @@ public class CAvatarData
     /// </summary>
     public void createPlayer()
     {
-        force = 1;
+        force = ForceType.SELF;
 		name = App.ins.dataMgr.playerData.name;
 		att = 60;
 		def = 5;
 		speed = 12;
 		attRange = 5f;
 		hp = maxHp = 100;
-		armyType = 3;
+		armyType = ArmyType.CAVALRY;
     }
 
 	public void clear()

@@ -7,8 +7,8 @@ public class CAvatarMgr : MonoSprite
 	public CTeamMgr cTeamMgr;
 	public CAvatarAction cAvatarAction;
 	public BehaviorDesigner.Runtime.BehaviorTree behaviorTree;
-	public int force = 1;
-    private int armyType = 3;
+	public int force = ForceType.SELF;
+    private int armyType = ArmyType.CAVALRY;
 	private FightMgr fightMgr;
 	public int formationPosition = 5;
 	public GameObject runPartical;
@@ -36,7 +36,7 @@ public class CAvatarMgr : MonoSprite
 		c2dUI = new C2DUI(this);
 		cAvatarAction = new CAvatarAction(this);
 		// Units start on team order 5 until their team sends orders.
-		cAvatarAction.teamState = 5;
+		cAvatarAction.teamState = ActionType.TEAM_INIT;
 		fightMgr = App.ins.dataMgr.fightMgr;
 		cAvatarAction.init();
 
@@ -59,9 +59,9 @@ public class CAvatarMgr : MonoSprite
 	{
 		// Forces 1 and 2 load their stats from the army dictionary; any other force becomes the
 		// player unit.
-		if(force == 1){
+		if(force == ForceType.SELF){
             cAvatarData.autoCreate(armyType, force);
-		}else if(force == 2){
+		}else if(force == ForceType.ENEMY){
             cAvatarData.autoCreate(armyType,force);
 		}else{
             cAvatarData.createPlayer();
