@@ -36,7 +36,7 @@ public class CCondition : Conditional {
     /// </summary>
     public bool arriveAttRange(CAvatarMgr selfAvatarMgr, CAvatarMgr targetAvatarMgr) {
         float distance = App.ins.utlMgr.commonUtl.distanceV2(selfAvatarMgr.selfTransform.position, targetAvatarMgr.selfTransform.position);
-        if (targetAvatarMgr.cAvatarData.armyType == 101) {
+        if (targetAvatarMgr.cAvatarData.armyType == ArmyType.GATE) {
             distance -= 4;
         }
          

@@ -27,7 +27,7 @@ public class CTeamMgr
 
 	public void startMgr()
 	{
-		if (leaderMgr.cAvatarData.armyType == 101) return;
+		if (leaderMgr.cAvatarData.armyType == ArmyType.GATE) return;
 	}
 
 	public GeneralVo generalVo
@@ -55,7 +55,7 @@ public class CTeamMgr
 		{
 			// With no enemy the team stands (1) once all members are settled, and regroups (4)
 			// until then.
-			state = hasAllFocused() ? 1 : 4;
+			state = hasAllFocused() ? ActionType.TEAM_STAND : ActionType.TEAM_FOCUS;
 			return;
 		}
 
@@ -64,11 +64,11 @@ public class CTeamMgr
 		{
 			// When an enemy is closer than teamAttRange (8), the team gets order 3, which units
 			// turn into their own targeting.
-			state = 3;
+			state = ActionType.TEAM_ATTACK;
 		}
 		else
 		{
-			state = hasAllFocused() ? 2 : 4;
+			state = hasAllFocused() ? ActionType.TEAM_MOVE : ActionType.TEAM_FOCUS;
 		}
 	}
 
@@ -93,11 +93,11 @@ public class CTeamMgr
 			member.changeOrder(_state);
 		}
 
-		if (_state == 2)
+		if (_state == ActionType.TEAM_MOVE)
 		{
 			moveToTarget();
 		}
-		else if (_state == 4)
+		else if (_state == ActionType.TEAM_FOCUS)
 		{
 			moveToFormationPosition();
 		}
@@ -115,7 +115,7 @@ public class CTeamMgr
 	public bool isStandByFormationPos(int formationPosition, Vector3 selfPosition)
 	{
 		Vector3 formationPos = getFormationPos(formationPosition);
-		return App.ins.utlMgr.commonUtl.distanceV2(formationPos, selfPosition) < 0.3f;
+		return App.ins.utlMgr.commonUtl.distanceV2(formationPos, selfPosition) < SysDef.STAND_ADJUST;
 	}
 
 	public Vector3 getFormationPos(int formationPosition)
@@ -131,7 +131,7 @@ public class CTeamMgr
 		if (!targetIsAlive())
 		{
 			// With no living target the team falls back to order 1 instead of moving.
-			state = 1;
+			state = ActionType.TEAM_STAND;
 			return;
 		}
 
