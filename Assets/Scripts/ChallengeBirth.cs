@@ -22,7 +22,7 @@ public class ChallengeBirth : BirthMgrBase {
         posList.Add(new Vector3(18f, 0, 5f));
         posList.Add(new Vector3(18f, 0, 10f));
 
-        this.birthPointHp.addValueByKey(2, posList);
+        this.birthPointHp.addValueByKey(ForceType.ENEMY, posList);
 
         posList = new List<Vector3>();
         posList.Add(new Vector3(-11f, 0, -0.5f));
@@ -31,7 +31,7 @@ public class ChallengeBirth : BirthMgrBase {
         posList.Add(new Vector3(-15f, 0, -0.5f));
         posList.Add(new Vector3(-15f, 0, 5f));
         posList.Add(new Vector3(-15f, 0, 10f));
-        this.birthPointHp.addValueByKey(1, posList);
+        this.birthPointHp.addValueByKey(ForceType.SELF, posList);
 		// Raises the fightPrepare counter so that listeners on the property are told the field is
 		// ready.
 		App.ins.dataMgr.fightMgr.fightPrepare ++;
@@ -40,22 +40,22 @@ public class ChallengeBirth : BirthMgrBase {
     {
         List<CAvatarMgr> teamArr;
         Vector3 birthPoint;
-        teamArr = this.armyHp.getValueByKey(2) as List<CAvatarMgr>;
+        teamArr = this.armyHp.getValueByKey(ForceType.ENEMY) as List<CAvatarMgr>;
 		// Enemies get a team of 4 while there are 10 or fewer, and allies a team of 3 while there
 		// are 4 or fewer; the army type comes from getInt(1, 4).
 		if (teamArr.Count <= 10)
         {
-			List<Vector3> posList = this.birthPointHp.getValueByKey(2) as List<Vector3>;
+			List<Vector3> posList = this.birthPointHp.getValueByKey(ForceType.ENEMY) as List<Vector3>;
 			birthPoint = posList [App.ins.utlMgr.randomUtl.getInt (0, posList.Count)];
-			this.addTeam(App.ins.utlMgr.randomUtl.getInt(1, 4), 4, 2);
+			this.addTeam(App.ins.utlMgr.randomUtl.getInt(1, 4), 4, ForceType.ENEMY);
         }
 
-        teamArr = this.armyHp.getValueByKey(1) as List<CAvatarMgr>;
+        teamArr = this.armyHp.getValueByKey(ForceType.SELF) as List<CAvatarMgr>;
         if (teamArr.Count <= 4)
         {
-            List<Vector3> posList = this.birthPointHp.getValueByKey(1) as List<Vector3>;
+            List<Vector3> posList = this.birthPointHp.getValueByKey(ForceType.SELF) as List<Vector3>;
             birthPoint = posList[App.ins.utlMgr.randomUtl.getInt(0, posList.Count)];
-			this.addTeam(App.ins.utlMgr.randomUtl.getInt(1, 4), 3, 1);
+			this.addTeam(App.ins.utlMgr.randomUtl.getInt(1, 4), 3, ForceType.SELF);
         }
     }
     public override void addExploit(CAvatarData value)
