@@ -35,7 +35,7 @@ public class CContainer:GComponent,INotice {
 	}
 
 	public void trace(string log,int type=1){
-		sendNotice("TRACE",new object[]{log,type});
+		sendNotice(NoticeEvent.TRACE,new object[]{log,type});
 	}
 
 	public virtual void initConfig(object args=null){

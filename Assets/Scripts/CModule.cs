@@ -29,7 +29,7 @@ public class CModule:CContainer{
 	public void closeModule(EventContext context=null){
 		// Closing is done by notice; whoever handles CLOSE_MODULE removes the module using
 		// moduleName.
-		sendNotice("CLOSE_MODULE",new object[]{moduleName});
+		sendNotice(SystemEvent.CLOSE_MODULE,new object[]{moduleName});
 	}
 
 	public override void startup(){

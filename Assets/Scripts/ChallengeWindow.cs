@@ -37,7 +37,7 @@ public class ChallengeWindow:CWindow
 		// Passing 0 only redraws the score text, which startup set to zero.
 		killScoreAdd(0);
 
-		sendNotice("OPEN_MODULE", new object[]{"Joystick"});
+		sendNotice(SystemEvent.OPEN_MODULE, new object[]{ModuleName.JOYSTICK_WINDOW});
 	}
 
 	void killScoreAdd(object value)
@@ -49,14 +49,14 @@ public class ChallengeWindow:CWindow
 
 	void startHandler(TimerVO value)
 	{
-		fightMgr.start("challenge");
+		fightMgr.start(ChallengeType.CHALLENGE);
 	}
 
 	void clickHandler(EventContext context)
 	{
 		if (context.sender == btnBack) {
 			fightMgr.stop();
-			sendNotice("OPEN_SCENE", new object[]{"Main"});
+			sendNotice(SystemEvent.OPEN_SCENE, new object[]{ModuleName.SCENE_MAINCITY});
 		} else if (context.sender == btnChange) {
 			// Each press advances the manager's view counter. The button is hidden in release
 			// builds.

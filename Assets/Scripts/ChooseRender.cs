@@ -31,6 +31,6 @@ public class ChooseRender:CContainer
 	private void startNewFight()
 	{
 		// Every stage opens the same fight scene; the stored stage data is not passed on.
-		this.sendNotice("OPEN_SCENE",new object[]{"FightWindow"});
+		this.sendNotice(SystemEvent.OPEN_SCENE,new object[]{"FightWindow"});
 	}
 }

@@ -25,7 +25,7 @@ public class CityBtnRender:CContainer
     // updateUI sets the data.
     if(context.sender== btnCity)
     {
-      sendNotice("OPEN_AREA", dicVo.id);
+      sendNotice(NoticeEvent.OPEN_AREA, dicVo.id);
     }
   }
 

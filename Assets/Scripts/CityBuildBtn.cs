@@ -31,7 +31,7 @@ public class CityBuildBtn:CContainer
 		if(context.sender == btnCity)
 		{
 			// Only the area id is broadcast; listeners look up the rest themselves.
-			sendNotice("OPEN_AREA",new object[]{dicVo.id});
+			sendNotice(NoticeEvent.OPEN_AREA,new object[]{dicVo.id});
 		}
 	}
 

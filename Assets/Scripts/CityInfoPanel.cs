@@ -35,7 +35,7 @@ public class CityInfoPanel:CContainer
 	private void fightHandler(EventContext context)
 	{
 		//进入战斗
-		sendNotice("OPEN_SCENE",new object[]{"FightCity",worldCityDicVo.id});
+		sendNotice(SystemEvent.OPEN_SCENE,new object[]{ModuleName.SCENE_FIGHT_CITY,worldCityDicVo.id});
 	}
 
 	/// <summary>

@@ -83,7 +83,7 @@ public class CitySearchPanel:CContainer
 		if(worldCityVo.currentSearchProgress >= worldCityVo.maxSearchProgress)
 		{
 			//进入战斗搜查
-			sendNotice("OPEN_SCENE",new object[]{"FightCity",worldCityVo.cityId});
+			sendNotice(SystemEvent.OPEN_SCENE,new object[]{ModuleName.SCENE_FIGHT_CITY,worldCityVo.cityId});
 		}else
 		{
 			App.ins.msgUtl.showMsgById("map_0005");

@@ -20,14 +20,14 @@ public class Core : MonoSprite
 
     public override string[] hasListener()
     {
-        return new string[] { "ASYNC_LOAD_SCENE" };
+        return new string[] { SystemEvent.ASYNC_LOAD_SCENE };
     }
 
     public override void callListener(string noticeName, object[] args)
     {
         switch (noticeName)
         {
-            case "ASYNC_LOAD_SCENE":
+            case SystemEvent.ASYNC_LOAD_SCENE:
                 loadScene(args[0].ToString(), args[1]);
                 break;
         }
@@ -175,7 +175,7 @@ public class Core : MonoSprite
 
     public void gameEnter()
     {
-        NoticeMgr.instance.callListener("OPEN_SCENE", new object[] { "Loading" });
+        NoticeMgr.instance.callListener(SystemEvent.OPEN_SCENE, new object[] { ModuleName.SCENE_LOADING });
     }
 
     private void loadScene(string sceneName, object args)
@@ -190,7 +190,7 @@ public class Core : MonoSprite
         AsyncOperation async = SceneManager.LoadSceneAsync(sceneName);
         // LOADING_COMPLETE fires once the scene has loaded; completed still calls it after this
         // scene's Core has gone with the old scene.
-        async.completed += op => NoticeMgr.instance.callListener("LOADING_COMPLETE", new object[] { sceneName, args });
+        async.completed += op => NoticeMgr.instance.callListener(NoticeEvent.LOADING_COMPLETE, new object[] { sceneName, args });
         yield return async;
     }
 

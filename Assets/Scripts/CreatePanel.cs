@@ -68,7 +68,7 @@ public class CreatePanel: CContainer
 		// Saved before opening the main scene, so the new character exists even if the scene
 		// change is interrupted.
 		App.ins.dataMgr.saveData();
-		NoticeMgr.instance.callListener("OPEN_SCENE",new object[]{"Main"});
+		NoticeMgr.instance.callListener(SystemEvent.OPEN_SCENE,new object[]{ModuleName.SCENE_MAINCITY});
 	}
 
 	public override void startup ()

@@ -19,14 +19,14 @@ public class DebugPanel : MonoSprite
 
     public override string[] hasListener()
     {
-        return new string[] { "TRACE" };
+        return new string[] { NoticeEvent.TRACE };
     }
 
     public override void callListener(string noticeName, object[] args = null)
     {
         switch (noticeName)
         {
-            case "TRACE":
+            case NoticeEvent.TRACE:
                 // TRACE args are the message and an int type. Only type 2 is kept in logList, but
                 // every type is logged.
                 int type = (int)args[1];
