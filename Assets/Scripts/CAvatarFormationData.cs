@@ -6,7 +6,7 @@ using UnityEngine;
 public class CAvatarFormationData
 {
 	public string type = "1";
-	public string forward = "left";
+	public string forward = FormationForward.LEFT;
 	public PropertyVo propertyVo;
 
 	private string _formationType;
@@ -15,7 +15,7 @@ public class CAvatarFormationData
 	public CAvatarFormationData()
 	{
 		propertyVo = new PropertyVo();
-		formationType = "BLOCK";
+		formationType = FormationType.BLOCK;
 	}
 
 

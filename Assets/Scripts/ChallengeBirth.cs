@@ -60,7 +60,7 @@ public class ChallengeBirth : BirthMgrBase {
     }
     public override void addExploit(CAvatarData value)
     {
-        App.ins.dataMgr.resData.addRes("exploit", 5);
+        App.ins.dataMgr.resData.addRes(ResName.EXPLOIT, 5);
         // Sets a fixed per-kill score of 5 rather than adding to it, so observers see the same
         // value on every kill.
         App.ins.dataMgr.fightMgr.killScoreAdd = 5;

@@ -23,7 +23,7 @@ public class DeadPlug : BasePlug
 
         // Assumes Model/Body exists. Only the agent gets a null check here.
         bodyRender.material.color = Color.gray;
-        playAni("Death");
+        playAni(AniName.DEADTH);
 
         // The body is removed 2 seconds after death so the Death animation can play out.
         App.ins.utlMgr.timerUtl.regist(2, 1, timerHandler, false);
