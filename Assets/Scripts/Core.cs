@@ -56,8 +56,7 @@ public class Core : MonoSprite
 
     private IEnumerator loadDic()
     {
-        Coroutine coroutineDic = StartCoroutine(DicMgr.LoadDic());
-        yield return coroutineDic;
+        yield return StartCoroutine(DicMgr.LoadDic());
         isLoadDic = true;
         Common.dicMgr = DicMgr.getInstance();
         allLoadComplete();
@@ -65,8 +64,7 @@ public class Core : MonoSprite
 
     private IEnumerator loadLanguage()
     {
-        Coroutine coroutineLan = StartCoroutine(LanguageMgr.LoadLanguage());
-        yield return coroutineLan;
+        yield return StartCoroutine(LanguageMgr.LoadLanguage());
         isLoadLanguage = true;
         Common.lang = LanguageMgr.instance;
         allLoadComplete();
