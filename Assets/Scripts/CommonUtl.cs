@@ -21,22 +21,22 @@ public class CommonUtl
     //通过传入的timer 转出 小时：分：秒  字符串
     public string getTimeStr(float timer)
     {
-        string timerHourStr = ((int)(timer / 3600 % 24)).ToString();
-        string timerHourMin = ((int)(timer % 3600 / 60)).ToString();
-        string timerHourSec = ((int)(timer % 60)).ToString();
-        if (timerHourStr.Length == 1)
+        string hourStr = ((int)(timer / 3600 % 24)).ToString();
+        string minuteStr = ((int)(timer % 3600 / 60)).ToString();
+        string secondStr = ((int)(timer % 60)).ToString();
+        if (hourStr.Length == 1)
         {
-            timerHourStr = "0" + timerHourStr;
+            hourStr = "0" + hourStr;
         }
-        if (timerHourMin.Length == 1)
+        if (minuteStr.Length == 1)
         {
-            timerHourMin = "0" + timerHourMin;
+            minuteStr = "0" + minuteStr;
         }
-        if (timerHourSec.Length == 1)
+        if (secondStr.Length == 1)
         {
-            timerHourSec = "0" + timerHourSec;
+            secondStr = "0" + secondStr;
         }
-        return timerHourStr + ":" + timerHourMin + ":" + timerHourSec;
+        return hourStr + ":" + minuteStr + ":" + secondStr;
 
     }
 
