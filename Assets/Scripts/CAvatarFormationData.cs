@@ -41,10 +41,10 @@ public class CAvatarFormationData
 
 	public Vector3 getPosByIndex(int position)
 	{
-		Vector3 tmp = FormationPosition.getPosition(formationType, position,forward);
+		Vector3 pos = FormationPosition.getPosition(formationType, position,forward);
 		// Turns grid slots into world spacing: slot (1,0,1) with gap 2 becomes (2,0,2).
-		tmp *= gap;
-		return tmp;
+		pos *= gap;
+		return pos;
 	}
 
 

@@ -42,12 +42,12 @@ public class CameraControl : MonoSprite
     private void  FixedUpdate()
     {
 
-        Vector3 tmp = camer2.transform.eulerAngles;
+        Vector3 angles = camer2.transform.eulerAngles;
         // Each physics step turns the follow camera 60% of the way toward the model's rotation,
         // the short way round.
         camer2.transform.rotation = Quaternion.Lerp(camer2.transform.rotation, bodyTransform.rotation, 0.6f);
         // Keeps the starting offset turned by the camera's yaw, so the camera circles the model.
-        camer2.transform.localPosition = Quaternion.AngleAxis(tmp.y, Vector3.up) * startPos;
+        camer2.transform.localPosition = Quaternion.AngleAxis(angles.y, Vector3.up) * startPos;
 
     }
 

@@ -204,8 +204,8 @@ public class DicMgr : ScriptableObject
 			{
 				this.TechTypeDicHp.addValueByKey(techDicVo.kId,new	List<TechDicVo>());
 			}
-			List<TechDicVo> temp = this.TechTypeDicHp.getValueByKey(techDicVo.kId) as List<TechDicVo>;
-			temp.Add(techDicVo);
+			List<TechDicVo> techList = this.TechTypeDicHp.getValueByKey(techDicVo.kId) as List<TechDicVo>;
+			techList.Add(techDicVo);
 		}
 	}
 	
