@@ -15,7 +15,7 @@ public class HumanControl : MonoSprite {
 	public float emitTime = 0f;
 	private bool fireDown;
 
-	private FightMgr challengeMgr;
+	private FightMgr fightMgr;
 	// Use this for initialization
 	public override void Start () {
 		base.Start ();
@@ -25,7 +25,7 @@ public class HumanControl : MonoSprite {
 		animator = selfTransform.Find ("Model").GetComponent<Animator> ();
 		cAvatarMgr = selfTransform.GetComponent<CAvatarMgr> ();
 
-		challengeMgr = App.ins.dataMgr.fightMgr;
+		fightMgr = App.ins.dataMgr.fightMgr;
 	}
 	
 	// Update is called once per frame
@@ -65,8 +65,8 @@ public class HumanControl : MonoSprite {
 	void FixedUpdate(){
 		// Both timers count down by a fixed 0.02 per physics step, which matches Unity's default
 		// fixed timestep; changing that timestep changes the combo timing.
-		emitTime -= 0.02f;
-		lastHitTime -= 0.02f;
+		emitTime -= SysDef.TIMER_GAP;
+		lastHitTime -= SysDef.TIMER_GAP;
 		if (fireDown) {//left 
 			fireDown = false;
 			// A press while lastHitTime is between 0 and 0.2 chains into Hit2, unless Hit2 is
@@ -103,12 +103,12 @@ public class HumanControl : MonoSprite {
 	}
 
 	private void fire(){
-		System.Collections.Generic.List<GameObject> attList = challengeMgr.canAttList;
+		System.Collections.Generic.List<GameObject> attList = fightMgr.canAttList;
 
 		for (int i = 0; i < attList.Count; i++) {
 			CAvatarMgr avatarMgr = attList[i].GetComponent<CAvatarMgr>();
 			// Force 1 is the hero's own side, so those units are skipped.
-			if(avatarMgr.cAvatarData.force == 1){
+			if(avatarMgr.cAvatarData.force == ForceType.SELF){
 				continue;
 			}
 			float distance = Vector3.Distance(attList[i].transform.position,selfTransform.position);
@@ -136,13 +136,13 @@ public class HumanControl : MonoSprite {
 				if(avatarMgr.cAvatarData.hp > 0){
 					// The exploit check runs on the report before beHit applies it, so it still
 					// sees the target's pre-hit hp.
-					ReportVo reportVo =  challengeMgr.fight(cAvatarMgr,avatarMgr);
+					ReportVo reportVo =  fightMgr.fight(cAvatarMgr,avatarMgr);
 					reportVo.defMgr.beHit(reportVo);
-					challengeMgr.humanKillAddExploit(reportVo);
+					fightMgr.humanKillAddExploit(reportVo);
 				}
 			}
 		}
-		App.ins.soundUtl.playSound("S_Human_Attack");
+		App.ins.soundUtl.playSound(SoundName.SOUND_HUMAN_ATTACK);
 	}
 
 	private void turnRun(float angle){
