@@ -22,11 +22,11 @@ public class FightMgr : BaseData{
 
 	public void start(string fightType,object args = null){
 		this.fightType = fightType;
-		if (fightType == "challenge") {
+		if (fightType == ChallengeType.CHALLENGE) {
 			currentMgr = challengeBirth;
-		} else if(fightType == "fight"){
+		} else if(fightType == ChallengeType.FIGHT){
 			currentMgr = fightBirth;
-		} else if(fightType == "fightCity"){
+		} else if(fightType == ChallengeType.FIGHT_CITY){
 			currentMgr = fightCityMgr;
 		}
 		// An unknown fightType leaves currentMgr as it was, so the previous mode's manager starts
@@ -51,7 +51,7 @@ public class FightMgr : BaseData{
 		// Spends the player's stock first and spawns only when addArmyNum accepts the negative
 		// change.
 		if (aData.addArmyNum(armyType, -addNum))
-			this.addTeam(armyType, addNum, 1);
+			this.addTeam(armyType, addNum, ForceType.SELF);
 	}
 	
 	public void addTeam(int armyType, int addNum, int forceType,GeneralVo generalVo = null){
@@ -68,12 +68,12 @@ public class FightMgr : BaseData{
 
 	public ReportVo fight(CAvatarMgr avatarA,CAvatarMgr avatarB,int attType = 1){
 		int selfHit = avatarA.cAvatarData.att + avatarA.cTeamMgr.formationData.propertyVo.att;
-		if(avatarA.force == 1){
+		if(avatarA.force == ForceType.SELF){
 			// The office bonus applies only to force 1: on attack, and on defence below.
 			selfHit +=  System.Convert.ToInt32(selfHit*currentMgr.attAddPercent);
 		}
 		int targetDef = avatarB.cAvatarData.def + avatarB.cTeamMgr.formationData.propertyVo.def;
-		if (avatarB.force == 1) {
+		if (avatarB.force == ForceType.SELF) {
 			targetDef += System.Convert.ToInt32(targetDef*currentMgr.defAddPercent);
 		}
 		int hit = selfHit - targetDef;
@@ -93,9 +93,9 @@ public class FightMgr : BaseData{
 
 	private void checkAddExploit(ReportVo reportVo){
 		//1:人族进攻 2： 兽族进攻
-		if (reportVo.defMgr.force == 2 && reportVo.hit >= reportVo.defMgr.cAvatarData.hp)
+		if (reportVo.defMgr.force == ForceType.ENEMY && reportVo.hit >= reportVo.defMgr.cAvatarData.hp)
 		{
-			if(fightType == "fight")
+			if(fightType == ChallengeType.FIGHT)
 			{
 				this.currentMgr.addExploit (reportVo.defMgr.cAvatarData);
 			}
@@ -104,10 +104,10 @@ public class FightMgr : BaseData{
 
 	public void humanKillAddExploit(ReportVo reportVo){
 		//1:人族进攻 2： 兽族进攻
-		if(reportVo.defMgr.force == 2 && reportVo.hit >= reportVo.defMgr.cAvatarData.hp){
+		if(reportVo.defMgr.force == ForceType.ENEMY && reportVo.hit >= reportVo.defMgr.cAvatarData.hp){
 			// The hero's own kills pay out only in challenge mode; kills by troops pay out only in
 			// "fight" mode.
-			if(fightType == "challenge"){
+			if(fightType == ChallengeType.CHALLENGE){
 				this.currentMgr.addExploit (reportVo.defMgr.cAvatarData);
 			}
 		}
