@@ -31,7 +31,7 @@ public class FightCityMgr : BirthMgrBase {
         posList.Add(new Vector3(15, 0, 3));
         posList.Add(new Vector3(15, 0, 6));
         posList.Add(new Vector3(15, 0, 9));
-        this.birthPointHp.addValueByKey(2, posList);
+        this.birthPointHp.addValueByKey(ForceType.ENEMY, posList);
 
         posList = new List<Vector3>();
 		posList.Add(new Vector3(-16f, 0, -3));
@@ -39,7 +39,7 @@ public class FightCityMgr : BirthMgrBase {
 		posList.Add(new Vector3(-16f, 0, 3));
 		posList.Add(new Vector3(-16f, 0, 6));
 		posList.Add(new Vector3(-16f, 0, 9));
-        this.birthPointHp.addValueByKey(1, posList);
+        this.birthPointHp.addValueByKey(ForceType.SELF, posList);
         this.gatePos = new Vector3(19.37f, 0, 1.32f);
     }
 
@@ -53,7 +53,7 @@ public class FightCityMgr : BirthMgrBase {
         this.getNextArmyType();
         // Army type 101 is spawned alone at gatePos, and its leader is kept as the gate that is
         // watched.
-        this.gateMgr = this.addTeam(101, 1, 2, gatePos).leaderMgr;
+        this.gateMgr = this.addTeam(ArmyType.GATE, 1, ForceType.ENEMY, gatePos).leaderMgr;
 		App.ins.dataMgr.fightMgr.fightPrepare ++;
     }
 
@@ -110,11 +110,11 @@ public class FightCityMgr : BirthMgrBase {
         if (this.lastFreshTimer <= 0)
         {
 
-            List<CAvatarMgr> avatarList = this.armyHp.getValueByKey(2) as List<CAvatarMgr>;
+            List<CAvatarMgr> avatarList = this.armyHp.getValueByKey(ForceType.ENEMY) as List<CAvatarMgr>;
             // Keeps adding teams until the enemy count reaches maxNum, so the last team can
             // overshoot it; a team size of 0 would loop forever.
             while (avatarList.Count < worldCityDicVo.maxNum)
-                this.addTeam(this.configTypeArr[this.configIndex], this.configNumArr[this.configIndex], 2);
+                this.addTeam(this.configTypeArr[this.configIndex], this.configNumArr[this.configIndex], ForceType.ENEMY);
             // The counter drops by one on each 1-second tick, so gap is the wait in seconds
             // between refills.
             this.lastFreshTimer = worldCityDicVo.gap;
