@@ -27,7 +27,7 @@ public class FightBirth : BirthMgrBase {
         posList.Add(new Vector3(8, 0, 12));
         posList.Add(new Vector3(8, 0, 15));
 
-        this.birthPointHp.addValueByKey(2, posList);
+        this.birthPointHp.addValueByKey(ForceType.ENEMY, posList);
 
         posList = new List<Vector3>();
         posList.Add(new Vector3(-20f, 0, -3));
@@ -37,7 +37,7 @@ public class FightBirth : BirthMgrBase {
         posList.Add(new Vector3(-20f, 0, 9));
         posList.Add(new Vector3(-20f, 0, 12));
         posList.Add(new Vector3(-20f, 0, 15));
-        this.birthPointHp.addValueByKey(1, posList);
+        this.birthPointHp.addValueByKey(ForceType.SELF, posList);
        this.allCityList = DicMgr.getInstance().getCitysByAreaId(areaDic.id);
         PlayerData pData = App.ins.dataMgr.playerData;
         // Only cities missing from the player's cityEnterList are queued, so stages already
@@ -69,8 +69,7 @@ public class FightBirth : BirthMgrBase {
     }
 
 	public override Vector3 getBirthPoint(int forceType){
-		Vector3 birthPoint= base.getBirthPoint (forceType);
-		return birthPoint;
+		return base.getBirthPoint (forceType);
 	}
     protected override void autoAddAvatar(TimerVO value)
     {
@@ -79,9 +78,9 @@ public class FightBirth : BirthMgrBase {
             return;
         List<CAvatarMgr> armyList;
         Vector3 birthPoint;
-		birthPoint=getBirthPoint(2);
+		birthPoint=getBirthPoint(ForceType.ENEMY);
 		
-        armyList = this.armyHp.getValueByKey(2) as List<CAvatarMgr>;
+        armyList = this.armyHp.getValueByKey(ForceType.ENEMY) as List<CAvatarMgr>;
         // A stage is cleared once it has no troops left to spawn and no living enemies remain; the
         // fight is won when no city follows.
         if (!npcBirthVo.hasArmyCanBirth() && armyList.Count == 0)
@@ -97,7 +96,7 @@ public class FightBirth : BirthMgrBase {
         int[] addInfo = npcBirthVo.getAddArmyNum(armyList);
         if (addInfo != null && npcBirthVo.addArmyNum(addInfo))    //战场没有空位时不补兵
         {
-            this.addTeam(addInfo[0], addInfo[1], 2);
+            this.addTeam(addInfo[0], addInfo[1], ForceType.ENEMY);
         }
 		App.ins.dataMgr.fightMgr.npcBirth ++;
     }
