@@ -11,7 +11,7 @@ public class FightCityWindow:CWindow
 
 	string cityId;
 	FightMgr fightMgr;
-	WorldCityData WorldCityData;
+	WorldCityData worldCityData;
 
 	public FightCityWindow()
 	{
@@ -22,7 +22,7 @@ public class FightCityWindow:CWindow
 	{
 		base.ConstructFromXML(xml);
 		fightMgr = App.ins.dataMgr.fightMgr;
-		this.WorldCityData = App.ins.dataMgr.worldCityData;
+		this.worldCityData = App.ins.dataMgr.worldCityData;
 	}
 
 	public override void initConfig(object args)
@@ -46,14 +46,14 @@ public class FightCityWindow:CWindow
 	void fightWin(object value)
 	{
 		// The reward comes from the city data when the battle is won.
-		List<ResVo> resList = App.ins.utlMgr.resUtl.parseRes(this.WorldCityData.reward);
+		List<ResVo> resList = App.ins.utlMgr.resUtl.parseRes(this.worldCityData.reward);
 		resultPanel.showReward(resList);
 		fightCityTimerPanel.hide();
 	}
 
 	void startHandler(TimerVO value)
 	{
-		fightMgr.start("fightCity",cityId);
+		fightMgr.start(ChallengeType.FIGHT_CITY,cityId);
 	}
 
 	void backHandler()
