@@ -80,7 +80,7 @@ public class FightGeneralPanel:CContainer
 			if (generalWaitVo.readyFood > 0)
 				return;
 			
-			fightMgr.addTeam(generalWaitVo.generalVo.generalDicVo.armyType,generalWaitVo.generalVo.troops,1,generalWaitVo.generalVo);
+			fightMgr.addTeam(generalWaitVo.generalVo.generalDicVo.armyType,generalWaitVo.generalVo.troops,ForceType.SELF,generalWaitVo.generalVo);
 			// After deploying, the general must charge again before reuse.
 			generalWaitVo.resetTime();
 			updateUI();
@@ -94,16 +94,16 @@ public class FightGeneralPanel:CContainer
 	/// </summary>
 	void timerHandler(TimerVO value)
 	{
-		txtFood.text = App.ins.dataMgr.resData.getResNum("food").ToString();
+		txtFood.text = App.ins.dataMgr.resData.getResNum(ResName.FOOD).ToString();
 		// 20 is shown as a fixed cap on own units.
-		txtMyNum.text = App.ins.dataMgr.fightMgr.currentMgr.getAvatarNum(1) + "/" + (int)20;
-		txtEnemyNum.text = App.ins.dataMgr.fightMgr.currentMgr.getAvatarNum(2).ToString();
+		txtMyNum.text = App.ins.dataMgr.fightMgr.currentMgr.getAvatarNum(ForceType.SELF) + "/" + 20;
+		txtEnemyNum.text = App.ins.dataMgr.fightMgr.currentMgr.getAvatarNum(ForceType.ENEMY).ToString();
 		for (int i = 0;i < waitList.Count;i++) {
-			int food = App.ins.dataMgr.resData.getResNum("food");
+			int food = App.ins.dataMgr.resData.getResNum(ResName.FOOD);
 			if (food < 10)
 				return;
 			if(waitList[i].readyFood > 0) {
-				App.ins.dataMgr.resData.addRes("food",-10);
+				App.ins.dataMgr.resData.addRes(ResName.FOOD,-10);
 			}
 			waitList[i].readyFood = waitList[i].readyFood - 10;
 			if (waitList[i].readyFood <= 0) {
