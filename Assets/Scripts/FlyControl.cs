@@ -31,7 +31,7 @@ public class FlyControl : MonoBehaviour
 
         // The launch and landing heights depend on the attacker's type; other types fly from the
         // origin to the origin.
-        if (attMgr.cAvatarData.armyType == 100)
+        if (attMgr.cAvatarData.armyType == ArmyType.TOWER)
         {
             fromPos = attMgr.selfTransform.position;
             fromPos.y = 5;
@@ -39,7 +39,7 @@ public class FlyControl : MonoBehaviour
             toPos.y = 2;
         }
 
-        if (attMgr.cAvatarData.armyType == 2)
+        if (attMgr.cAvatarData.armyType == ArmyType.ARCHER)
         {
             fromPos = attMgr.selfTransform.position;
             fromPos.y = 2f;
@@ -47,7 +47,7 @@ public class FlyControl : MonoBehaviour
             toPos.y = 2;
         }
 
-        if (attMgr.cAvatarData.armyType == 4)
+        if (attMgr.cAvatarData.armyType == ArmyType.ARTILLERY)
         {
             fromPos = attMgr.selfTransform.position;
             fromPos.y = 2f;
