@@ -16,7 +16,7 @@ public class ForgeData : BaseData
     public void forgeWeapon(ResVo value)
     {
         if(value == null)return;
-        if(value.type == "weapon"){
+        if(value.type == ItemType.WEAPON){
             WeaponResVo  resVo = value as WeaponResVo;
             if(resVo.forgeLv<10){
                 resVo.forgeLv++;
@@ -33,7 +33,7 @@ public class ForgeData : BaseData
                 forgeSuc++;
             }
             
-        }else if(value.type == "gem"){
+        }else if(value.type == ItemType.GEM){
             GemResVo  resVo = value as GemResVo;
             if(resVo.forgeLv <10){
             resVo.forgeLv++;

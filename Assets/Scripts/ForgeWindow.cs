@@ -54,7 +54,7 @@ public class ForgeWindow : CWindow
 		img.url = FairyGUI.UIPackage.GetItemURL("Res_Pic", forgeResVo .itemDicVo.icon);
 		
 		// Only weapon and gem are handled, the same types that dropHandler accepts.
-		if(forgeResVo.type == "weapon")
+		if(forgeResVo.type == ItemType.WEAPON)
 		{
 			WeaponResVo weaponResVo = forgeResVo as WeaponResVo;
 			
@@ -64,7 +64,7 @@ public class ForgeWindow : CWindow
 			txtProperty.text = weaponResVo.getAddInfo() ;
 			
 		}
-		else if(forgeResVo.type == "gem")
+		else if(forgeResVo.type == ItemType.GEM)
 		{
 			GemResVo gemResVo = forgeResVo as GemResVo;
 			
@@ -105,7 +105,7 @@ public class ForgeWindow : CWindow
 		// The drag data must be a ResVo. Other types are ignored and the current selection is
 		// kept.
 		ResVo resVo = context.data as ResVo;
-		if(resVo.type != "weapon" && resVo.type != "gem")
+		if(resVo.type != ItemType.WEAPON && resVo.type != ItemType.GEM)
 		{
 			return;
 		}

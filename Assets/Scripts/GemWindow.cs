@@ -80,7 +80,7 @@ public class GemWindow : CWindow
 
         // Even when the cast succeeds, the drop is ignored unless its type string is exactly
         // "weapon".
-        if (resvo.type != "weapon")
+        if (resvo.type != ItemType.WEAPON)
         {
             return;
         }

@@ -47,14 +47,14 @@ public class GmAddRender : CContainer
 		ResVo src = App.ins.utlMgr.resUtl.getResVo(_itemDicVo,int.Parse(txtNum.text));
 		// Plain items go to the resource store and weapons and gems to the bag; any other type is
 		// ignored.
-		if(_itemDicVo.type == "item")
+		if(_itemDicVo.type == ItemType.ITEM)
 		{
 			App.ins.dataMgr.resData.addRes(src.itemDicVo.key,src.num);
-		}else if(_itemDicVo.type == "weapon")
+		}else if(_itemDicVo.type == ItemType.WEAPON)
 		{
 			WeaponResVo waponResVo = src as WeaponResVo;
 			App.ins.dataMgr.bagData.pushToBag(waponResVo);
-		}else if(_itemDicVo.type == "gem")
+		}else if(_itemDicVo.type == ItemType.GEM)
 		{
 			GemResVo gemResVo = src as GemResVo;
 			App.ins.dataMgr.bagData.pushToBag(gemResVo);
