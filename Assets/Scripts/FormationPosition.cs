@@ -40,16 +40,16 @@ public class FormationPosition
 
     public static string getFormationDes(string formationType)
     {
-        if (formationType == "BLOCK")
+        if (formationType == FormationType.BLOCK)
         {
             // The grid as a text picture for display; the numbers give the fill order.
             return "     \n2 4 7\n1 6 9\n3 5 8\n     \n";
         }
-        else if (formationType == "ARROW")
+        else if (formationType == FormationType.ARROW)
         {
             return "6    \n2 4  \n1 8 9\n3 5  \n7    \n";
         }
-        else if (formationType == "SHIELD")
+        else if (formationType == FormationType.SHIELD)
         {
             return "4 8\n2 6\n1  \n3 7\n5 9\n";
         }
@@ -58,15 +58,15 @@ public class FormationPosition
 
     public static int[] getPosList(string formationType)
     {
-        if (formationType == "BLOCK")
+        if (formationType == FormationType.BLOCK)
         {
             return BLOCK_POS_LIST;
         }
-        else if (formationType == "ARROW")
+        else if (formationType == FormationType.ARROW)
         {
             return ARROW_POS_LIST;
         }
-        else if (formationType == "SHIELD")
+        else if (formationType == FormationType.SHIELD)
         {
             return SHIELD_POS_LIST;
         }
@@ -74,22 +74,22 @@ public class FormationPosition
         return BLOCK_POS_LIST;
     }
 
-    public static Vector3 getPosition(string formationType, int position, string formationForward = "left")
+    public static Vector3 getPosition(string formationType, int position, string formationForward = FormationForward.LEFT)
     {
         Vector3[] fp = null;
-        if (formationType == "BLOCK") {
+        if (formationType == FormationType.BLOCK) {
             fp = BLOCK;
         }
-        else if (formationType == "ARROW") {
+        else if (formationType == FormationType.ARROW) {
             fp = ARROW;
         }
-        else if (formationType == "SHIELD") {
+        else if (formationType == FormationType.SHIELD) {
             fp = SHIELD;
         }
         // An unknown formation type leaves fp null and throws here; the position must be 0 to 8.
         Vector3 returnData = fp [position];
         // Facing "left" mirrors the slot through the origin.
-        if (formationForward == "left") {
+        if (formationForward == FormationForward.LEFT) {
             returnData *= -1;
         }
         return returnData;

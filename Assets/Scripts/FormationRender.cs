@@ -20,15 +20,15 @@ public class FormationRender : CContainer
     {
         if (index == 0)
         {
-            formationType = "BLOCK";
+            formationType = FormationType.BLOCK;
         }
         else if (index == 1)
         {
-            formationType = "ARROW";
+            formationType = FormationType.ARROW;
         }
         else if (index == 2)
         {
-            formationType = "SHIELD";
+            formationType = FormationType.SHIELD;
         }
 
 
