@@ -22,7 +22,7 @@ public class FormationData : BaseData
             return false;
         }
         // Formation level must stay below the formation building's level.
-        if(formationDicVo.level >= App.ins.dataMgr.buildData.getBuildingLv("formation")){
+        if(formationDicVo.level >= App.ins.dataMgr.buildData.getBuildingLv(BuildType.FORMATION)){
             App.ins.msgUtl.showMsgById("sys_build_0003");
             return false;
         }
@@ -42,7 +42,7 @@ public class FormationData : BaseData
         return formationLvList[index];
     }
 
-    public int getFormationMaxLv(string techId)
+    public int getFormationMaxLv(string formationType)
     {
         return 10;
     }
