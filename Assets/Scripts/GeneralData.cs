@@ -36,7 +36,7 @@ public class GeneralData : BaseData
             addGeneral(generalDicVo);
             // A newly recruited general is activated automatically only while fewer than five are
             // active.
-            if(getActiveGeneralNum()<5){
+            if(getActiveGeneralNum()<SysDef.MAX_ACTIVE_GENERAL){
                 activeGeneral(generalDicVo.key,true);
             }
             return true;
@@ -62,13 +62,12 @@ public class GeneralData : BaseData
     /// </summary>
     public void activeGeneral(string generalKey,bool isActive)
     {
-        GeneralVo generalVo = getGeneralById(generalKey);
+        GeneralVo generalVo = getGeneralByKey(generalKey);
         if(generalVo == null){
             return ;
         }
         if(isActive){
-            int num = getActiveGeneralNum();
-            if(num>=5){
+            if(getActiveGeneralNum()>=SysDef.MAX_ACTIVE_GENERAL){
                 App.ins.msgUtl.showMsgById("general_0007");
                 return ;
             }
@@ -79,7 +78,7 @@ public class GeneralData : BaseData
 
     public bool updateGeneralTroops(string key)
     {
-        GeneralVo generalVo = getGeneralById(key);
+        GeneralVo generalVo = getGeneralByKey(key);
         if(generalVo == null)return false;
         // Troops rise by one per successful upgrade and stop at the general's maxTroops.
         if(generalVo.troops>=generalVo.generalDicVo.maxTroops){
@@ -94,7 +93,7 @@ public class GeneralData : BaseData
         return false;
     }
 
-    private GeneralVo getGeneralById(string key)
+    private GeneralVo getGeneralByKey(string key)
     {
         for(int i=0;i<generalList.Count;i++){
             if(generalList[i].generalDicVo.key == key){
