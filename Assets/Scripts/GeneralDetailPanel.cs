@@ -69,7 +69,7 @@ public class GeneralDetailPanel : CContainer
         }
 
         // The current token count is shown next to the upgrade cost.
-        txtNum.text = App.ins.dataMgr.resData.getResNum("token").ToString();
+        txtNum.text = App.ins.dataMgr.resData.getResNum(ResName.TOKEN).ToString();
         string str = App.ins.utlMgr.resUtl.getRewardShowStr(generalVo.generalDicVo.upgradeCost);
         txtCost.text = App.ins.language.getL("general_0001", new object[] { str });
 

@@ -123,7 +123,7 @@ public class GeneralWindow : CWindow
         updateUI();
         generalDetailPanel.show();
         formationChangePanel.hide();
-        buildInfoPanel.showData("general");
+        buildInfoPanel.showData(BuildType.GENERAL);
         generalList.onClickItem.Add(itemClick);
 
         generalData.bind("generalActive", generalActive,false);
