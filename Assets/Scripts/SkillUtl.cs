@@ -14,7 +14,7 @@ public class SkillUtl
     {
         string skillUrl = App.ins.utlMgr.urlUtil.getSkillModelUrl();
         GameObject skillRes = Resources.Load(skillUrl + "/" + skillName) as GameObject;
-        GameObject skill = GameObject.Instantiate(skillRes, parent) as GameObject;
+        GameObject skill = GameObject.Instantiate(skillRes, parent);
         skill.transform.localPosition = position;
         if(destroyTime > 0) {
             DestroyUtl destroy = skill.AddComponent<DestroyUtl>();
@@ -28,27 +28,27 @@ public class SkillUtl
     /// Army types 100 and 4 fire a bullet and 2 an arrow; a projectile carries the hit to the
     /// target. Every other type resolves the hit at once.
     /// </summary>
-    public void playAttEffect(CAvatarMgr attMgr, CAvatarMgr defMgr, string attType = "NORMAL")
+    public void playAttEffect(CAvatarMgr attMgr, CAvatarMgr defMgr, string attType = AttType.NORMAL)
     {
         int attArmyType = attMgr.cAvatarData.armyType;
-        GameObject obj;
-        if (attArmyType == 100 || attArmyType == 4) {
-            obj = App.ins.utlMgr.skillUtl.getSKill("Bullet", attMgr.selfTransform, Vector3.zero, 0);
+        GameObject projectile;
+        if (attArmyType == ArmyType.TOWER || attArmyType == ArmyType.ARTILLERY) {
+            projectile = App.ins.utlMgr.skillUtl.getSKill("Bullet", attMgr.selfTransform, Vector3.zero, 0);
 
         }
-        else if (attArmyType == 2) {
-            obj = App.ins.utlMgr.skillUtl.getSKill("Arrow", attMgr.selfTransform, Vector3.zero, 0);
+        else if (attArmyType == ArmyType.ARCHER) {
+            projectile = App.ins.utlMgr.skillUtl.getSKill("Arrow", attMgr.selfTransform, Vector3.zero, 0);
         }
         else {
             this.produceReport(attMgr, defMgr, attType);
             return;
         }
 
-        GameObject bullectFire = App.ins.utlMgr.skillUtl.getSKill("Fire", obj.transform, Vector3.zero, 0);
+        GameObject bullectFire = App.ins.utlMgr.skillUtl.getSKill("Fire", projectile.transform, Vector3.zero, 0);
         // The fire effect is a child of the projectile, so it moves and dies with it.
         bullectFire.transform.localScale = new Vector3(3, 3, 3);
 
-        FlyControl fly = obj.AddComponent<FlyControl>();
+        FlyControl fly = projectile.AddComponent<FlyControl>();
         fly.flyTo(attMgr, defMgr, attType);
 
     }
@@ -62,7 +62,7 @@ public class SkillUtl
         FightMgr fightMgr = App.ins.dataMgr.fightMgr;
         ReportVo report = fightMgr.fight(attMgr, defMgr, 1);
         //播放被击效果
-        if (attType == "CHARGE") {
+        if (attType == AttType.CHARGE) {
             Vector3 normalAtt = attMgr.selfTransform.position - defMgr.selfTransform.position;
             if (normalAtt == Vector3.zero) {
                 normalAtt = defMgr.selfTransform.forward*-1;
