@@ -18,7 +18,7 @@ public class MaterialLeaderPlug : BasePlug
     public override void start(object args)
     {
         targetMgr = (CAvatarMgr)args;
-        playAni("Idle");
+        playAni(AniName.IDLE);
         // The model stays at 1.2x scale; clear does not undo it.
         modelTransform.localScale = new Vector3(1.2f,1.2f,1.2f);
         // Ends immediately, and targetMgr is stored but not used.

@@ -20,7 +20,7 @@ public class MoveChargePlug : BasePlug
     {
         targetMgr = (CAvatarMgr)args;
       
-        playAni("Run");
+        playAni(AniName.RUN);
         navMeshAgent.enabled = true;
         endPoint = targetMgr.selfTransform.position;
         // The chaser runs at the target's speed, not its own.

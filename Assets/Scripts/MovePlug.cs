@@ -27,7 +27,7 @@ public class MovePlug : BasePlug
         endPoint = (Vector3)args;
         startNavMeshAgent(endPoint, selfAvatarMgr.cAvatarData.speed);
        
-        playAni("Run");
+        playAni(AniName.RUN);
         
         // Checks every 0.2 s with no limit.
         App.ins.utlMgr.timerUtl.regist(0.2f, -1, timerHandler, false);

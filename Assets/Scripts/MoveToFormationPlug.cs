@@ -27,14 +27,14 @@ public class MoveToFormationPlug : BasePlug
         // A unit already within 0.3 only idles, faces the way its leader faces, and ends.
         if (isMoveEnd(endPoint, 0.3f))
         {
-            playAni("Idle");
+            playAni(AniName.IDLE);
             lookWithLeader();
             plugEndcall();
             return;
         }
 
         startNavMeshAgent(endPoint, speed);
-        playAni("Run");
+        playAni(AniName.RUN);
         // Checks every 0.5 s with no limit until within 0.3 of the target point.
         App.ins.utlMgr.timerUtl.regist(0.5f, -1, timerHandler, false);
     }

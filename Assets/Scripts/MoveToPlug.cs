@@ -32,7 +32,7 @@ public class MoveToPlug : BasePlug
         }
 
         startNavMeshAgent(endPoint, speed);
-        playAni("Run");
+        playAni(AniName.RUN);
         App.ins.utlMgr.timerUtl.regist(0.5f, -1, timerHandler, false);
     }
 
