@@ -24,10 +24,10 @@ public class MoveChargePlug : BasePlug
         navMeshAgent.enabled = true;
         endPoint = targetMgr.selfTransform.position;
         // The chaser runs at the target's speed, not its own.
-        navMeshAgent.speed = targetMgr.cAvatarData.speed*1f;
+        navMeshAgent.speed = targetMgr.cAvatarData.speed;
         this.navMeshAgent.SetDestination(endPoint);
         // Checks every 0.02 s with no limit until the target dies or is reached.
-        App.ins.utlMgr.timerUtl.regist(0.02f, -1, timerHandler, false);
+        App.ins.utlMgr.timerUtl.regist(SysDef.TIMER_GAP, -1, timerHandler, false);
     }
 
     private void timerHandler(TimerVO value)
@@ -52,7 +52,7 @@ public class MoveChargePlug : BasePlug
         if (dis > 0.5f)
         {
             navMeshAgent.enabled = true;
-            this.navMeshAgent.speed = targetMgr.cAvatarData.speed*1f;
+            this.navMeshAgent.speed = targetMgr.cAvatarData.speed;
             endPoint = targetMgr.selfTransform.position;
             this.navMeshAgent.SetDestination(endPoint);
         }
