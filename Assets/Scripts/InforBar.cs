@@ -59,23 +59,23 @@ public class InforBar : CModule
     {
         if (context.sender == btnRole)
         {
-            NoticeMgr.instance.callListener("OPEN_MODULE", new object[] { "RoleWindow" });
+            NoticeMgr.instance.callListener(SystemEvent.OPEN_MODULE, new object[] { ModuleName.ROLE_WINDOW });
         }
         else if(context.sender == btnWeapon)
         {
-            NoticeMgr.instance.callListener("OPEN_MODULE", new object[] { "WeaponInfo" });
+            NoticeMgr.instance.callListener(SystemEvent.OPEN_MODULE, new object[] { ModuleName.WEAPON_INFO });
         }
         else if(context.sender == btnSkill)
         {
-            NoticeMgr.instance.callListener("OPEN_MODULE", new object[] { "TechInfo" });
+            NoticeMgr.instance.callListener(SystemEvent.OPEN_MODULE, new object[] { ModuleName.TECH_INFO });
         }
         else if (context.sender == btnBag)
         {
-            NoticeMgr.instance.callListener("OPEN_MODULE", new object[] { "BagWindow" });
+            NoticeMgr.instance.callListener(SystemEvent.OPEN_MODULE, new object[] { ModuleName.BAG_WINDOW });
         }
         else if (context.sender == btnSearch)
         {
-            NoticeMgr.instance.callListener("OPEN_MODULE", new object[] { "SearchInfo" });
+            NoticeMgr.instance.callListener(SystemEvent.OPEN_MODULE, new object[] { ModuleName.SEARCH_INFO });
         }
     }
 

@@ -34,8 +34,8 @@ public class LoadingBarWindow : CWindow
     public override string[] hasListener()
     {
         return new string[] { 
-            "LOADING_START",
-            "LOADING_COMPLETE"
+            NoticeEvent.LOADING_START,
+            NoticeEvent.LOADING_COMPLETE
         };
     }
 
@@ -43,12 +43,12 @@ public class LoadingBarWindow : CWindow
     {
         switch (noticeName)
         {
-            case "LOADING_START":
+            case NoticeEvent.LOADING_START:
                 // Kept only for logging progress. A non-AsyncOperation argument gives null, and
                 // logging is skipped.
                 async = args[0] as AsyncOperation;
                 break;
-            case "LOADING_COMPLETE":
+            case NoticeEvent.LOADING_COMPLETE:
                 closeModule();
                 break;
         }

@@ -46,7 +46,7 @@ public class MainCity:CModule
 		EventDispatcher sender = context.sender;
 		if(sender == techBtn)//查看技术研究
 		{
-			sendNotice("OPEN_MODULE",new object[]{"TechInfo"});
+			sendNotice(SystemEvent.OPEN_MODULE,new object[]{ModuleName.TECH_INFO});
 		}
 	}
 

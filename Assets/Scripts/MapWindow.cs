@@ -30,14 +30,14 @@ public class MapWindow:CWindow
 	public override string[] hasListener ()
 	{
 		// OPEN_AREA is subscribed, but callListener currently takes no action for it.
-		return new string[]{"OPEN_AREA"};
+		return new string[]{NoticeEvent.OPEN_AREA};
 	}
 	
 	public override void callListener (string noticeName, object[] args)
 	{
 		switch(noticeName)
 		{
-		case "OPEN_AREA":
+		case NoticeEvent.OPEN_AREA:
 			break;
 		}
 	}

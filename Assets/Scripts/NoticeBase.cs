@@ -26,7 +26,7 @@ public class NoticeBase:INotice{
 	}
 
 	public void trace(string log,int type=1){
-		sendNotice("TRACE",new object[]{log,type});
+		sendNotice(NoticeEvent.TRACE,new object[]{log,type});
 	}
 
 	public object getValue(string proName){
