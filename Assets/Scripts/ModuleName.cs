@@ -53,8 +53,7 @@ public class ModuleName
 
 
     /// <summary>
-    /// Package names, not windows; ResUtl, UrlUtl and MsgUtl build item URLs and objects from these
-    /// same strings written out literally.
+    /// Package names, not windows; some callers write these same strings out literally.
     /// </summary>
     public const string RES_ANI = "Res_Ani";
     public const string RES_PIC = "Res_Pic";

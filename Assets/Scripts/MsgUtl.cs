@@ -37,7 +37,7 @@ public class MsgUtl
         }
         else
         {
-            panel = UIPackage.CreateObject("ComRender", "MsgPanel") as MsgPanel;
+            panel = UIPackage.CreateObject(ModuleName.COM_RENDER, "MsgPanel") as MsgPanel;
         }
         panel.showMsg(msgStr);
         Common.alertLayer.AddChild(panel);
@@ -58,7 +58,7 @@ public class MsgUtl
         }
         else
         {
-            panel = UIPackage.CreateObject("ComRender", "AlertPanel") as AlertPanel;
+            panel = UIPackage.CreateObject(ModuleName.COM_RENDER, "AlertPanel") as AlertPanel;
         }
         panel.showData(msgStr, callFun);
         Common.alertLayer.AddChild(panel);
@@ -75,7 +75,7 @@ public class MsgUtl
         }
         else
         {
-            panel = UIPackage.CreateObject("ComRender", "AlertPanel") as AlertPanel;
+            panel = UIPackage.CreateObject(ModuleName.COM_RENDER, "AlertPanel") as AlertPanel;
         }
         panel.showData(msg, callFun2, args);
         Common.alertLayer.AddChild(panel);

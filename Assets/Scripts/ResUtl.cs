@@ -14,7 +14,7 @@ public class ResUtl
     
     public string getPic(string path)
     {
-        return UIPackage.GetItemURL("Res_Pic",path);
+        return UIPackage.GetItemURL(ModuleName.RES_PIC,path);
     }    
 
     
@@ -40,19 +40,19 @@ public class ResUtl
     //得到对应类型的ResVo
     public ResVo getResVo(ItemDicVo value, int num)
     {
-        if (value.type == "item")
+        if (value.type == ItemType.ITEM)
         {
             ResVo result = new ResVo();
             result.parseData(value, num);
             return result;
         }
-        else if (value.type == "weapon")
+        else if (value.type == ItemType.WEAPON)
         {
             WeaponResVo result = new WeaponResVo();
             result.parseData(value, num);
             return result;
         }
-        else if (value.type == "gem")
+        else if (value.type == ItemType.GEM)
         {
             GemResVo result = new GemResVo();
             result.parseData(value, num);
