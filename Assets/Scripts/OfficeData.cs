@@ -37,18 +37,18 @@ public class OfficeData : BaseData
     {
         // Office level is capped at maxLv and must stay below the office building's level.
         if(officeLv < maxLv){
-            if(officeLv >= App.ins.dataMgr.buildData.getBuildingVo("office").buildLv){
+            if(officeLv >= App.ins.dataMgr.buildData.getBuildingVo(BuildType.OFFICE).buildLv){
                 App.ins.msgUtl.showMsgById("sys_build_0003");
                 return false;
             }
-            OfficeDicVo officeDicVo = App.ins.dicMgr.getOfficeByLevel(officeLv+1,officeType);
-            if(!App.ins.utlMgr.resUtl.reduceRes(officeDicVo.cost)){
+            OfficeDicVo nextOfficeDicVo = App.ins.dicMgr.getOfficeByLevel(officeLv+1,officeType);
+            if(!App.ins.utlMgr.resUtl.reduceRes(nextOfficeDicVo.cost)){
                 return false;
             }
             officeLv ++;
             // The cache is refreshed after the level rises so officeDicVo matches the new level.
             this.officeDicVo = App.ins.dicMgr.getOfficeByLevel(officeLv,officeType);
-            App.ins.soundUtl.playSound("S_Success");
+            App.ins.soundUtl.playSound(SoundName.SOUND_SUCCESS);
             return true;
         }
         return false;

@@ -94,7 +94,7 @@ public class OfficeWindow:CWindow
 		base.startup ();
 		updateUI();
 		btnUpgrade.onClick.Add(upgradeHandler);
-		buildInfoPanel.showData("office");
+		buildInfoPanel.showData(BuildType.OFFICE);
 	}
 	
 	public override void reset ()
