@@ -32,15 +32,15 @@ public class NpcBirthVo
 	/// <returns></returns>
 	public int[] getAddArmyNum(List<CAvatarMgr> list)
 	{
-		HashMap hMap = new HashMap();
+		HashMap aliveNumMap = new HashMap();
 		for(int i = 0 ; i < list.Count ; i ++)
 		{
 			int type = list[i].cAvatarData.armyType;
-			if(hMap.getValueByKey(type) == null)
+			if(aliveNumMap.getValueByKey(type) == null)
 			{
-				hMap.addValueByKey(type,new BirthNum(type,0));
+				aliveNumMap.addValueByKey(type,new BirthNum(type,0));
 			}
-			(hMap.getValueByKey(type) as BirthNum).num++;
+			(aliveNumMap.getValueByKey(type) as BirthNum).num++;
 		}
 
 		// The scan is round-robin from the saved index, so successive calls resume where the last
@@ -51,7 +51,7 @@ public class NpcBirthVo
 			{
 				int tempType = npcTypeList[index];
 				int tempNum;
-				if(hMap.getValueByKey(tempType) == null)
+				if(aliveNumMap.getValueByKey(tempType) == null)
 				{
 					//出生最小数量
 					tempNum = Math.Min(npcNumList[index],npcConfigList[index]);
@@ -62,7 +62,7 @@ public class NpcBirthVo
 				}
 				else
 				{
-					int num = (hMap.getValueByKey(tempType) as BirthNum).num;
+					int num = (aliveNumMap.getValueByKey(tempType) as BirthNum).num;
 					// With some alive, tops up to the cap, e.g. cap 5 with 2 alive gives 3, but
 					// only if the remaining stock covers all 3.
 					tempNum = npcConfigList[index] - num;
@@ -82,18 +82,18 @@ public class NpcBirthVo
 	/// </summary>
 	public bool addArmyNum(int[] list)
 	{
-		int index = 0 ;
+		int typeIndex = 0 ;
 		for(int i = 0 ; i < npcTypeList.Length ; i ++)
 		{
 			if(npcTypeList[i] == list[0])
 			{
-				index = i;
+				typeIndex = i;
 				break;
 			}
 		}
-		if(npcNumList[index] >= list[1])
+		if(npcNumList[typeIndex] >= list[1])
 		{
-			npcNumList[index] -= list[1];
+			npcNumList[typeIndex] -= list[1];
 			return true;
 		}
 		return false;
