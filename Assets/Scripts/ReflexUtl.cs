@@ -43,14 +43,14 @@ public class ReflexUtl
         PropertyInfo[] properties = type.GetProperties();
         for (int i = 0; i < properties.Length; i++)
         {
-            object v = this.getValue(value, properties[i].Name);
-            this.setValue(result, v, properties[i].Name);
+            object propertyValue = this.getValue(value, properties[i].Name);
+            this.setValue(result, propertyValue, properties[i].Name);
         }
         FieldInfo[] fields = type.GetFields();
         for (int i = 0; i < fields.Length; i++)
         {
-            object v2 = this.getValue(value, fields[i].Name);
-            this.setValue(result, v2, fields[i].Name);
+            object fieldValue = this.getValue(value, fields[i].Name);
+            this.setValue(result, fieldValue, fields[i].Name);
         }
         return result;
     }
