@@ -43,8 +43,7 @@ public class MainCity:CModule
 
 	private void clickHandler(EventContext context)
 	{
-		EventDispatcher sender = context.sender;
-		if(sender == techBtn)//查看技术研究
+		if(context.sender == techBtn)//查看技术研究
 		{
 			sendNotice(SystemEvent.OPEN_MODULE,new object[]{ModuleName.TECH_INFO});
 		}

@@ -26,8 +26,7 @@ public class ResData : BaseData
 
     public int getResNum(string name)
     {
-       int value = int.Parse(getProperty(name).ToString());
-        return value;
+        return int.Parse(getProperty(name).ToString());
     }
 
     public int food
