@@ -113,14 +113,14 @@ public class Joystick : CModule
             degree += 90 ;
             thumb.rotation = degree;
 
-            float x1 = radius * Mathf.Cos(radian);
-            float y1 = radius * Mathf.Sin(radian);
+            float edgeX = radius * Mathf.Cos(radian);
+            float edgeY = radius * Mathf.Sin(radian);
 
             // Clamps to the circle's edge. A delta of (300,0) with radius 150 becomes (150,0).
             if (Vector2.Distance(new Vector2(deltaX, deltaY), new Vector2(0, 0)) > radius)
             {
-                deltaX = x1;
-                deltaY = y1;
+                deltaX = edgeX;
+                deltaY = edgeY;
             }
 
             //button的位置随着摇杆的位置变化而变化
