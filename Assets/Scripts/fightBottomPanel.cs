@@ -37,7 +37,7 @@ public class FightBottomPanel : CContainer
 	public FairyGUI.GGroup testGroup;
 	
 	ArmyData armyData;
-	FightMgr challengeMgr;
+	FightMgr fightMgr;
 	public FightBottomPanel()
 	{
 		
@@ -47,7 +47,7 @@ public class FightBottomPanel : CContainer
 		base.ConstructFromXML(xml);
 		//获得界面
 		armyData = App.ins.dataMgr.armyData;
-		challengeMgr = App.ins.dataMgr.fightMgr;
+		fightMgr = App.ins.dataMgr.fightMgr;
 		// Avatars are built once at construction, not in startup, so hiding and reshowing the
 		// panel does not add more models to the graphs.
 		createShowAvatar(1,graph1);
@@ -93,46 +93,46 @@ public class FightBottomPanel : CContainer
 		// Buttons 1 to 3 in each group stand for army types 1 to 3, passed as the first argument.
 		if (context.sender == btnGo1) 
 		{
-			challengeMgr.addSelfSolider(1,1);
+			fightMgr.addSelfSolider(1,1);
 		}
 		else if (context.sender == btnGo2) 
 		{
-			challengeMgr.addSelfSolider(2,1);
+			fightMgr.addSelfSolider(2,1);
 		}
 		else if (context.sender == btnGo3) 
 		{
-			challengeMgr.addSelfSolider(3,1);
+			fightMgr.addSelfSolider(3,1);
 		}
 		else if (context.sender == btnTeam1) 
 		{
 			// Own teams pass 1 as the third argument of addTeam and enemy teams pass 2, so that
 			// argument sets the side.
-			challengeMgr.addTeam(1,4,1,null);
+			fightMgr.addTeam(1,4,1,null);
 		}
 		else if (context.sender == btnTeam2) 
 		{
-			challengeMgr.addTeam(2,4,1,null);
+			fightMgr.addTeam(2,4,1,null);
 		}
 		else if (context.sender == btnTeam3) 
 		{
-			challengeMgr.addTeam(3,4,1,null);
+			fightMgr.addTeam(3,4,1,null);
 		}
 		else if (context.sender == btnEnemyTeam1) 
 		{
-			challengeMgr.addTeam(1,1,2,null);
+			fightMgr.addTeam(1,1,2,null);
 		}
 		else if (context.sender == btnEnemyTeam2) 
 		{
-			challengeMgr.addTeam(2,3,2,null);
+			fightMgr.addTeam(2,3,2,null);
 		}
 		else if (context.sender == btnEnemyTeam3) 
 		{
-			challengeMgr.addTeam(3,4,2,null);
+			fightMgr.addTeam(3,4,2,null);
 		}
 		else if (context.sender == btnRandom1)
 		{
 			// This button always sends the same fixed enemy team, type 3 with second argument 3.
-			challengeMgr.addTeam(3,3,2,null);
+			fightMgr.addTeam(3,3,2,null);
 		}
 		
 		

@@ -18,7 +18,7 @@ public class FightTopPanel : CContainer
 	public FairyGUI.GTextField txtNum2;
 	public FairyGUI.GTextField txtNum3;
 	
-	FightMgr challengeMgr;
+	FightMgr fightMgr;
 	PlayerData playerData;
 	public FightTopPanel()
 	{
@@ -28,7 +28,7 @@ public class FightTopPanel : CContainer
 	public override void ConstructFromXML(FairyGUI.Utils.XML xml)
 	{
 		base.ConstructFromXML(xml);
-		challengeMgr = App.ins.dataMgr.fightMgr;
+		fightMgr = App.ins.dataMgr.fightMgr;
 		playerData = App.ins.dataMgr.playerData;
 	}
 
@@ -36,10 +36,10 @@ public class FightTopPanel : CContainer
 	{
 		// Cities left are the unentered list plus one when a spawn is active. Example: with 5
 		// cities, 2 unentered and one active, 3 are left and the bar shows 2 of 5.
-		int cityNum = challengeMgr.fightBirth.unEnterList.Count+(challengeMgr.fightBirth.npcBirthVo == null ?0 : 1);
-		txtName.text = challengeMgr.fightBirth.areaDic.name;
-		progressBar.max = challengeMgr.fightBirth.allCityList.Count;
-		progressBar.value = challengeMgr.fightBirth.allCityList.Count - cityNum;
+		int cityNum = fightMgr.fightBirth.unEnterList.Count+(fightMgr.fightBirth.npcBirthVo == null ?0 : 1);
+		txtName.text = fightMgr.fightBirth.areaDic.name;
+		progressBar.max = fightMgr.fightBirth.allCityList.Count;
+		progressBar.value = fightMgr.fightBirth.allCityList.Count - cityNum;
 		
 		// The NPC counts are refreshed together with the progress bar.
 		npcBirthHandler();
@@ -57,7 +57,7 @@ public class FightTopPanel : CContainer
 	
 	private void npcBirthHandler(object value = null)
 	{
-		NpcBirthVo npcBirthVo = challengeMgr.fightBirth.npcBirthVo;
+		NpcBirthVo npcBirthVo = fightMgr.fightBirth.npcBirthVo;
 		if(npcBirthVo == null)
 		{
 			txtNum1.text = "0";
@@ -79,18 +79,18 @@ public class FightTopPanel : CContainer
 		base.startup();
 		// All three events are bound here and unbound in reset, so an unused panel gets no
 		// updates.
-		challengeMgr.bind("npcBirth",npcBirthHandler,false);
-		challengeMgr.bind("fightWin",fightWinHandler,false);
-		challengeMgr.bind("nextGuanKa",nextGuanKaHandler,false);
+		fightMgr.bind("npcBirth",npcBirthHandler,false);
+		fightMgr.bind("fightWin",fightWinHandler,false);
+		fightMgr.bind("nextGuanKa",nextGuanKaHandler,false);
 		
 	}
 	//关闭容器方法，继承方法
 	public override void reset()
 	{
 		base.reset();
-		challengeMgr.unBind("npcBirth",npcBirthHandler);
-		challengeMgr.unBind("fightWin",fightWinHandler);
-		challengeMgr.unBind("nextGuanKa",nextGuanKaHandler);
+		fightMgr.unBind("npcBirth",npcBirthHandler);
+		fightMgr.unBind("fightWin",fightWinHandler);
+		fightMgr.unBind("nextGuanKa",nextGuanKaHandler);
 		
 	}
 	
