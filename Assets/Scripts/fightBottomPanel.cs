@@ -50,9 +50,9 @@ public class FightBottomPanel : CContainer
 		fightMgr = App.ins.dataMgr.fightMgr;
 		// Avatars are built once at construction, not in startup, so hiding and reshowing the
 		// panel does not add more models to the graphs.
-		createShowAvatar(1,graph1);
-		createShowAvatar(2,graph2);
-		createShowAvatar(3,graph3);
+		createShowAvatar(ArmyType.INFANTRY,graph1);
+		createShowAvatar(ArmyType.ARCHER,graph2);
+		createShowAvatar(ArmyType.CAVALRY,graph3);
 	}
 
 
@@ -93,46 +93,46 @@ public class FightBottomPanel : CContainer
 		// Buttons 1 to 3 in each group stand for army types 1 to 3, passed as the first argument.
 		if (context.sender == btnGo1) 
 		{
-			fightMgr.addSelfSolider(1,1);
+			fightMgr.addSelfSolider(ArmyType.INFANTRY,1);
 		}
 		else if (context.sender == btnGo2) 
 		{
-			fightMgr.addSelfSolider(2,1);
+			fightMgr.addSelfSolider(ArmyType.ARCHER,1);
 		}
 		else if (context.sender == btnGo3) 
 		{
-			fightMgr.addSelfSolider(3,1);
+			fightMgr.addSelfSolider(ArmyType.CAVALRY,1);
 		}
 		else if (context.sender == btnTeam1) 
 		{
 			// Own teams pass 1 as the third argument of addTeam and enemy teams pass 2, so that
 			// argument sets the side.
-			fightMgr.addTeam(1,4,1,null);
+			fightMgr.addTeam(ArmyType.INFANTRY,4,ForceType.SELF,null);
 		}
 		else if (context.sender == btnTeam2) 
 		{
-			fightMgr.addTeam(2,4,1,null);
+			fightMgr.addTeam(ArmyType.ARCHER,4,ForceType.SELF,null);
 		}
 		else if (context.sender == btnTeam3) 
 		{
-			fightMgr.addTeam(3,4,1,null);
+			fightMgr.addTeam(ArmyType.CAVALRY,4,ForceType.SELF,null);
 		}
 		else if (context.sender == btnEnemyTeam1) 
 		{
-			fightMgr.addTeam(1,1,2,null);
+			fightMgr.addTeam(ArmyType.INFANTRY,1,ForceType.ENEMY,null);
 		}
 		else if (context.sender == btnEnemyTeam2) 
 		{
-			fightMgr.addTeam(2,3,2,null);
+			fightMgr.addTeam(ArmyType.ARCHER,3,ForceType.ENEMY,null);
 		}
 		else if (context.sender == btnEnemyTeam3) 
 		{
-			fightMgr.addTeam(3,4,2,null);
+			fightMgr.addTeam(ArmyType.CAVALRY,4,ForceType.ENEMY,null);
 		}
 		else if (context.sender == btnRandom1)
 		{
 			// This button always sends the same fixed enemy team, type 3 with second argument 3.
-			fightMgr.addTeam(3,3,2,null);
+			fightMgr.addTeam(ArmyType.CAVALRY,3,ForceType.ENEMY,null);
 		}
 		
 		
