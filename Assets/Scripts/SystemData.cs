@@ -12,6 +12,6 @@ public class SystemData : BaseData
 
     public void enterTime()
     {
-        gameTime += 0.02f;
+        gameTime += SysDef.TIMER_GAP;
     }
 }

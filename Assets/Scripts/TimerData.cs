@@ -24,7 +24,7 @@ public class TimerData : BaseData
     {
         // Slow tick every 2 seconds and fast tick every 0.02 seconds, both repeating without end.
         App.ins.utlMgr.timerUtl.regist(2,-1,timerHandler,false);
-        App.ins.utlMgr.timerUtl.regist(0.02f,-1,timerHandler2,false);
+        App.ins.utlMgr.timerUtl.regist(SysDef.TIMER_GAP,-1,timerHandler2,false);
     }
 
     public void stop()

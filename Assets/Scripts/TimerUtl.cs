@@ -17,7 +17,7 @@ public class TimerUtl {
 		for(int i=0;i<timerHp.Count;i++){
 			timerVo=timerHp.getValueByIndex(i) as TimerVO;
 			// Assumes a fixed step of 0.02 seconds for each fixedTimer call.
-			timerVo.timer-=0.02f;
+			timerVo.timer-=SysDef.TIMER_GAP;
 			if(timerVo.timer<=0){
 				// repeat -1 repeats forever; a positive repeat counts down and the timer reloads
 				// from gapTimer.
