@@ -23,20 +23,20 @@ public class TimerData : BaseData
     public void start()
     {
         // Slow tick every 2 seconds and fast tick every 0.02 seconds, both repeating without end.
-        App.ins.utlMgr.timerUtl.regist(2,-1,timerHandler,false);
-        App.ins.utlMgr.timerUtl.regist(SysDef.TIMER_GAP,-1,timerHandler2,false);
+        App.ins.utlMgr.timerUtl.regist(2,-1,slowTimerHandler,false);
+        App.ins.utlMgr.timerUtl.regist(SysDef.TIMER_GAP,-1,fastTimerHandler,false);
     }
 
     public void stop()
     {
-        App.ins.utlMgr.timerUtl.unRegist(timerHandler);
-        App.ins.utlMgr.timerUtl.unRegist(timerHandler2);
+        App.ins.utlMgr.timerUtl.unRegist(slowTimerHandler);
+        App.ins.utlMgr.timerUtl.unRegist(fastTimerHandler);
     }
 
     /// <summary>
     /// Fields are re-read each tick so a reset or load that replaces the data objects is picked up.
     /// </summary>
-    void timerHandler2(TimerVO value)
+    void fastTimerHandler(TimerVO value)
     {
         armyData = App.ins.dataMgr.armyData;
         buildData = App.ins.dataMgr.buildData;
@@ -51,7 +51,7 @@ public class TimerData : BaseData
         worldCityData.timerHandler();
     }
 
-    void timerHandler(TimerVO value)
+    void slowTimerHandler(TimerVO value)
     {
         armyData = App.ins.dataMgr.armyData;
         buildData = App.ins.dataMgr.buildData;
@@ -80,9 +80,9 @@ public class TimerData : BaseData
         // Growth stops only below zero free space; otherwise adds up to two workers but no more
         // than the free space.
         if(free<0)return ;
-        int rand = 2;
-        rand = Mathf.Min(rand,free);
-        buildData.houseBuildingVo.worker += rand;
+        int growth = 2;
+        growth = Mathf.Min(growth,free);
+        buildData.houseBuildingVo.worker += growth;
     }
 
     private void addFood()
