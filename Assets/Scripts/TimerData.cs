@@ -87,16 +87,16 @@ public class TimerData : BaseData
 
     private void addFood()
     {
-        resData.addRes("food",buildData.farmBuildingVo.getProduce());
+        resData.addRes(ResName.FOOD,buildData.farmBuildingVo.getProduce());
     }
 
     private void addWood()
     {
-        resData.addRes("wood",buildData.woodBuildingVo.getProduce());
+        resData.addRes(ResName.WOOD,buildData.woodBuildingVo.getProduce());
     }
 
     private void addIcon()
     {
-        resData.addRes("iron",buildData.ironBuildingVo.getProduce());
+        resData.addRes(ResName.IRON,buildData.ironBuildingVo.getProduce());
     }
 }
