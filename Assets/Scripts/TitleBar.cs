@@ -56,13 +56,13 @@ public class TitleBar:CContainer
 		}
 
 		// Army type 101 shows neither icon nor name.
-		if (value.cAvatarData.armyType == 101) {
+		if (value.cAvatarData.armyType == ArmyType.GATE) {
 			iconImg.visible = false;
 			txtName.visible = false;
 		}
 
 		// Force 1 gets a blue bar and every other force gets red.
-		if (value.force == 1) {
+		if (value.force == ForceType.SELF) {
 			barHp.GetChild("bar").asGraph.color = Color.blue;
 		} else {
 			barHp.GetChild("bar").asGraph.color = Color.red;

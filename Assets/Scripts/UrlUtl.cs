@@ -11,17 +11,17 @@ public class UrlUtl
     /// 1 to 4 are soldier prefabs, 100 tower and 101 gate; any other number gives the empty string.
     /// </summary>
     public string getModelUrl(int type){
-        if(type == 1){
+        if(type == ArmyType.INFANTRY){
             return "Prefabs/Army/NpcInfantry";
-        }else if(type == 2){
+        }else if(type == ArmyType.ARCHER){
             return "Prefabs/Army/NpcArcher";
-        }else if(type == 3){
+        }else if(type == ArmyType.CAVALRY){
             return "Prefabs/Army/NpcCavalry";
-        }else if(type == 4){
+        }else if(type == ArmyType.ARTILLERY){
             return "Prefabs/Army/NpcArtillery";
-        }else if(type == 100){
+        }else if(type == ArmyType.TOWER){
             return "Prefabs/Army/TowerPrefab";
-        }else if(type == 101){
+        }else if(type == ArmyType.GATE){
             return "Prefabs/Army/GatePrefab";
         }
         return string.Empty;

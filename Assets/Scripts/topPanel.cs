@@ -65,7 +65,7 @@ public class TopPanel : CContainer
 		txtExploit.text = resData.exploit.ToString();
 		
 		// Total army is the sum of types 1, 2 and 3.
-		txtArmy.text = (armyData.getArmyNum(1) +armyData.getArmyNum(2) + armyData.getArmyNum(3)).ToString();
+		txtArmy.text = (armyData.getArmyNum(ArmyType.INFANTRY) +armyData.getArmyNum(ArmyType.ARCHER) + armyData.getArmyNum(ArmyType.CAVALRY)).ToString();
 		txtPeople.text = buildData.houseBuildingVo.worker.ToString();
 	}
 	//启动容器方法，继承方法
