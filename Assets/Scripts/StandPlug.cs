@@ -17,7 +17,7 @@ public class StandPlug:BasePlug
     {
        // Stand has no timer and never calls plugEndcall; another plug has to replace it.
        stopNavMeshAgent();
-       playAni("Idle");
+       playAni(AniName.IDLE);
     }
 
 
