@@ -55,7 +55,7 @@ public class TechRender : CContainer
         if (vali)
         {
             updateUI(dicVo.kId);
-            App.ins.soundUtl.playSound("S_Success");
+            App.ins.soundUtl.playSound(SoundName.SOUND_SUCCESS);
         }
     }
 

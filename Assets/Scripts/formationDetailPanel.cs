@@ -92,7 +92,7 @@ public class FormationDetailPanel : CContainer
 		if(formationData.upgradeFormation(formationType))
 		{
 			updateShow();
-			App.ins.soundUtl.playSound("S_Success");
+			App.ins.soundUtl.playSound(SoundName.SOUND_SUCCESS);
 			App.ins.msgUtl.showMsgById("formation_0004");
 		}
 	}

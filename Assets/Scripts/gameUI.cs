@@ -43,7 +43,7 @@ public class GameUI : CModule
 	//升级事件处理函数
 	private void buildLvChange(object value)
 	{
-		App.ins.soundUtl.playSound("S_Level");	
+		App.ins.soundUtl.playSound(SoundName.SOUND_LEVEL);	
 	}
 	//启动容器方法，继承方法
 	public override void startup()
