@@ -23,7 +23,7 @@ public class TechRender : CContainer
         base.ConstructFromXML(xml);
         // Hidden until updateUI sees the tech at its max level.
         txtMax.visible = false;
-        techData = App.ins.dataMgr.techData as TechData;
+        techData = App.ins.dataMgr.techData;
         btnUp.onClick.Add(clickHandler);
     }
 
@@ -51,8 +51,7 @@ public class TechRender : CContainer
     void clickHandler()
     {
         // Refreshes only on success, so a failed upgrade leaves the panel unchanged.
-        bool vali = techData.upgradeTech(dicVo.kId);
-        if (vali)
+        if (techData.upgradeTech(dicVo.kId))
         {
             updateUI(dicVo.kId);
             App.ins.soundUtl.playSound(SoundName.SOUND_SUCCESS);
