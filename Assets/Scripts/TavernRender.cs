@@ -85,12 +85,12 @@ public class TavernRender:CContainer
 	private void recruitHandler()
 	{
 		// Recruitment is handled by TavernWindow through this notice; the cell only sends the key.
-		sendNotice("GENERL_RECRUIT_GENERAL",new object[]{generalDicVo.key});
+		sendNotice(NoticeEvent.GENERL_RECRUIT_GENERAL,new object[]{generalDicVo.key});
 	}
 	//使用礼物交换来招募武将
 	private void giftHandler()
 	{
-		sendNotice("GENERL_GIFT_RECRUIT_GENERAL",new object[]{generalDicVo.key});
+		sendNotice(NoticeEvent.GENERL_GIFT_RECRUIT_GENERAL,new object[]{generalDicVo.key});
 	}
 	public override void Dispose ()
 	{

@@ -36,7 +36,7 @@ public class TavernWindow:CWindow
 	
 	public override string[] hasListener ()
 	{
-		return new string[]{"GENERL_RECRUIT_GENERAL","GENERL_GIFT_RECRUIT_GENERAL"};
+		return new string[]{NoticeEvent.GENERL_RECRUIT_GENERAL,NoticeEvent.GENERL_GIFT_RECRUIT_GENERAL};
 	}
 
 	public override void callListener (string noticeName,object[] args)
@@ -44,10 +44,10 @@ public class TavernWindow:CWindow
 		switch(noticeName)
 		{
 		// args[0] is the general key sent by TavernRender.
-		case "GENERL_RECRUIT_GENERAL"://招募武将
+		case NoticeEvent.GENERL_RECRUIT_GENERAL://招募武将
 			recruitGeneral(args[0].ToString());
 			break;
-		case "GENERL_GIFT_RECRUIT_GENERAL"://使用礼物招募武将
+		case NoticeEvent.GENERL_GIFT_RECRUIT_GENERAL://使用礼物招募武将
 			giftRecruitGeneral(args[0].ToString());
 			break;
 		}
@@ -81,7 +81,7 @@ public class TavernWindow:CWindow
 	private void sureSend(string choose,object value)
 	{
 		// Any choice other than CANCEL counts as confirmation.
-		if(choose == "CANCEL")
+		if(choose == AlertPanel.CANCEL)
 		{
 			return;
 		}
