@@ -122,7 +122,7 @@ public class TavernWindow:CWindow
 	public override void startup ()
 	{
 		base.startup ();
-		buildInfoPanel.showData("tavern");
+		buildInfoPanel.showData(BuildType.TAVERN);
 		recruitSucPanel.hide();
 		//监听建筑等级变化
 		buildData.bind("buildLvChange",updateList,true);

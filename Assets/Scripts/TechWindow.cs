@@ -54,7 +54,7 @@ public class TechWindow : CWindow
         // Called directly because SetSelectedIndex(0) may not fire onChanged when index 0 is
         // already selected.
         showTechList(1);
-        buildInfoPanel.showData("tech");
+        buildInfoPanel.showData(BuildType.TECH);
     }
 
     public override void reset()

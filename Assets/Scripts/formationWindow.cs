@@ -74,7 +74,7 @@ public class FormationWindow : CWindow
 		// content.
 		selectedIndex(0);
 		formationDetailPanel.show();
-		buildInfoPanel.showData("formation");
+		buildInfoPanel.showData(BuildType.FORMATION);
 		//监听阵型列表
 		formationList.onClickItem.Add(selectHandler);
 	}
