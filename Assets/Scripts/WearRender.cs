@@ -40,7 +40,7 @@ public class WearRender:CContainer
 	void dropHandler(EventContext context)
 	{
 		ResVo res = context.data as ResVo;
-		if (res.type != "weapon") return;
+		if (res.type != ItemType.WEAPON) return;
 
 		WeaponResVo weaponResVo = res as WeaponResVo;
 

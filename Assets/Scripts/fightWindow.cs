@@ -68,7 +68,7 @@ public class FightWindow : CWindow
 	{
 		// This runs from a one-shot timer 1 second after startup, so every panel is already hidden
 		// when the fight begins.
-		fightMgr.start("fight", null);
+		fightMgr.start(ChallengeType.FIGHT, null);
 	}
 	private void backHandler()
 	{

@@ -57,7 +57,7 @@ public class FormationDetailPanel : CContainer
 		//当前
 		
 		PropertyVo addProperty = PropertyVo.getVo(formationDicVo.add) ;
-		string proDes = addProperty.getPropertyShow("att") +" "+addProperty.getPropertyShow("def") ;
+		string proDes = addProperty.getPropertyShow(PropName.ATT) +" "+addProperty.getPropertyShow(PropName.DEF) ;
 		txtEffect1.text = App.ins.language.getL("formation_0001",proDes);
 		// An isMax of 1 means the last level, so the next-level effect, the cost and the upgrade
 		// button are all hidden.
@@ -78,7 +78,7 @@ public class FormationDetailPanel : CContainer
 				return;
 			}
 			addProperty = PropertyVo.getVo(nextFormationDicVo.add) ;
-			proDes = addProperty.getPropertyShow("att") +" "+addProperty.getPropertyShow("def") ;
+			proDes = addProperty.getPropertyShow(PropName.ATT) +" "+addProperty.getPropertyShow(PropName.DEF) ;
 			txtEffect2.text = App.ins.language.getL("formation_0002",proDes);
 			// The cost shown comes from the current level's entry, not the next level's.
 			txtCost.text = App.ins.language.getL("formation_0003",App.ins.utlMgr.resUtl.getRewardShowStr(formationDicVo.cost))	;

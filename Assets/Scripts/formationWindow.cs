@@ -27,7 +27,7 @@ public class FormationWindow : CWindow
 		base.ConstructFromXML(xml);
 		formationList.itemRenderer = updateRender;
 		// This order sets the row index that the detail panel uses for its lookup.
-		formationType = new string[]{"BLOCK","ARROW","SHIELD"};
+		formationType = new string[]{FormationType.BLOCK,FormationType.ARROW,FormationType.SHIELD};
 	}
 	/*=========================================
 	更新界面方法
