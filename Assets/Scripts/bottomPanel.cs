@@ -39,40 +39,40 @@ public class BottomPanel : CContainer
 	{
 		if (context.sender == btnOffice) 
 		{
-			sendNotice("OPEN_MODULE", "OfficeWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.OFFICE_WINDOW);
 		}
 		else if (context.sender == btnBuild) 
 		{
-			sendNotice("OPEN_MODULE", "BuildWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.BUILD_WINDOW);
 		}
 		else if (context.sender == btnArmy) 
 		{
-			sendNotice("OPEN_MODULE", "ArmyWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.ARMY_WINDOW);
 		}
 		else if (context.sender == btnMap) 
 		{
-			sendNotice("OPEN_MODULE", "MapWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.MAP_WINDOW);
 		}
 		else if (context.sender == btnTech) 
 		{
-			sendNotice("OPEN_MODULE", "TechWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.TECH_WINDOW);
 		}
 		else if (context.sender == btnTavern) 
 		{
-			sendNotice("OPEN_MODULE", "TavernWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.TAVERN_WINDOW);
 		}
 		else if (context.sender == btnGeneral) 
 		{
-			sendNotice("OPEN_MODULE", "GeneralWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.GENERAL_WINDOW);
 		}
 		else if (context.sender == btnFormation) 
 		{
-			sendNotice("OPEN_MODULE", "FormationWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.FORMATION_WINDOW);
 		}
 		else if (context.sender == btnChallenge) 
 		{
 			// Challenge opens a scene, while every other button opens a module.
-			sendNotice("OPEN_SCENE", "FightCity");
+			sendNotice(SystemEvent.OPEN_SCENE, ModuleName.SCENE_FIGHT_CITY);
 		}
 		
 	}

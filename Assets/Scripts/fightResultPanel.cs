@@ -33,7 +33,7 @@ public class FightResultPanel : CContainer
 		hide();
 		// Leaving the result stops the fight and returns to the Main scene.
 		App.ins.dataMgr.fightMgr.stop();
-		sendNotice("OPEN_SCENE", "Main");
+		sendNotice(SystemEvent.OPEN_SCENE, ModuleName.SCENE_MAINCITY);
 	}
 	private void timerHandler(TimerVO value)
 	{

@@ -74,7 +74,7 @@ public class FightWindow : CWindow
 	{
 		// The fight is stopped before the scene changes so it no longer runs.
 		fightMgr.stop();
-		sendNotice("OPEN_SCENE", "Main");
+		sendNotice(SystemEvent.OPEN_SCENE, ModuleName.SCENE_MAINCITY);
 		
 	}
 	//启动容器方法，继承方法

@@ -35,19 +35,19 @@ public class LeftPanel : CContainer
 	{
 		if (context.sender == btnBuild) 
 		{
-			sendNotice("OPEN_MODULE", "BuildWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.BUILD_WINDOW);
 		}
 		else if (context.sender == btnArmy) 
 		{
-			sendNotice("OPEN_MODULE", "ArmyWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.ARMY_WINDOW);
 		}
 		else if (context.sender == btnMap) 
 		{
-			sendNotice("OPEN_MODULE", "MapWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.MAP_WINDOW);
 		}
 		else if (context.sender == btnTech) 
 		{
-			sendNotice("OPEN_MODULE", "TechWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.TECH_WINDOW);
 		}
 		
 	}

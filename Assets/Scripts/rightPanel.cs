@@ -34,24 +34,24 @@ public class RightPanel : CContainer
 	{
 		if (context.sender == btnRole) 
 		{
-			sendNotice("OPEN_MODULE", "RoleWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.ROLE_WINDOW);
 		}
 		else if (context.sender == btnBag) 
 		{
-			sendNotice("OPEN_MODULE", "BagWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.BAG_WINDOW);
 		}
 		else if (context.sender == btnForge) 
 		{
-			sendNotice("OPEN_MODULE", "ForgeWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.FORGE_WINDOW);
 		}
 		else if (context.sender == btnGem) 
 		{
-			sendNotice("OPEN_MODULE", "GemWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.GEM_WINDOW);
 		}
 		else if (context.sender == btnFight) 
 		{
 			// The fight button opens MapWindow, not a fight scene.
-			sendNotice("OPEN_MODULE", "MapWindow");
+			sendNotice(SystemEvent.OPEN_MODULE, ModuleName.MAP_WINDOW);
 		}
 		
 	}

@@ -25,7 +25,7 @@ public class SystemBar : CContainer
 	//打开系统信息面板
 	private void openSystemPanel()
 	{
-		sendNotice("OPEN_MODULE", "SystemWindow");
+		sendNotice(SystemEvent.OPEN_MODULE, ModuleName.SYSTEM_WINDOW);
 	}
 	private void saveHandler()
 	{
