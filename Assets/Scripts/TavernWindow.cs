@@ -73,9 +73,9 @@ public class TavernWindow:CWindow
 		List<ResVo> giftArry = App.ins.utlMgr.resUtl.parseRes(generalDicVo.giftCost);
 		// Only the first gift resource is shown in the confirmation text; giftCost must contain at
 		// least one entry.
-		string config = giftArry[0].name + "x" + giftArry[0].num;
+		string giftText = giftArry[0].name + "x" + giftArry[0].num;
 		// The general key travels through the alert and comes back as value in sureSend.
-		App.ins.msgUtl.showAlertByArgs(App.ins.language.getL("general_0004",new object[]{config}),sureSend,generalKey);
+		App.ins.msgUtl.showAlertByArgs(App.ins.language.getL("general_0004",new object[]{giftText}),sureSend,generalKey);
 	}
 	//显示提示框 以及消耗和拥有数量 然后交换武将 将消耗的物品减去
 	private void sureSend(string choose,object value)
