@@ -44,10 +44,10 @@ public class WearRender:CContainer
 
 		WeaponResVo weaponResVo = res as WeaponResVo;
 
-		string _parts = weaponResVo.weaponDicVo.part;
+		string parts = weaponResVo.weaponDicVo.part;
 		// The weapon's part string must contain this slot's part name. Otherwise the drop is
 		// ignored.
-		if (_parts.IndexOf(part) == -1) return;
+		if (parts.IndexOf(part) == -1) return;
 
 		App.ins.dataMgr.playerData.wearData.wearEquip(weaponResVo,part);
 	}
