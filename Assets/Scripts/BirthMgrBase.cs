@@ -85,7 +85,7 @@ public class BirthMgrBase{
         
         // Force 1 comes from the right and the other force from the left; this decides both the
         // formation offset and the facing.
-        string fromDirection = forceType == ForceType.SELF ? "right" : "left";
+        string fromDirection = forceType == ForceType.SELF ? FormationForward.RIGHT : FormationForward.LEFT;
         CTeamMgr teamMgr = new CTeamMgr();
         // The loop indexes posList, so addNum must not be larger than the formation's slot count.
         int[] posList = FormationPosition.getPosList(teamMgr.formationData.formationType);
@@ -94,7 +94,7 @@ public class BirthMgrBase{
         {
             Vector3 formationPoint = FormationPosition.getPosition(teamMgr.formationData.formationType, posList[i], fromDirection);
             CAvatarMgr avatarMgr = this.addAvatar(forceType, armyType, birthPoint + formationPoint);
-            if (fromDirection == "left")
+            if (fromDirection == FormationForward.LEFT)
             {
                 avatarMgr.selfTransform.eulerAngles = new Vector3(0, -90, 0);
             }

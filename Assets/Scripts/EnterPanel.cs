@@ -19,7 +19,7 @@ public class EnterPanel: CContainer
 
 	private void enterGame()
 	{
-		NoticeMgr.instance.callListener("OPEN_SCENE",new object[]{"Main"});
+		NoticeMgr.instance.callListener(SystemEvent.OPEN_SCENE,new object[]{ModuleName.SCENE_MAINCITY});
 	}
 
 	private void updateUI()

@@ -59,7 +59,7 @@ public class FightCityWindow:CWindow
 	void backHandler()
 	{
 		fightMgr.stop();
-		sendNotice("OPEN_SCENE",new object[]{"Main"});
+		sendNotice(SystemEvent.OPEN_SCENE,new object[]{ModuleName.SCENE_MAINCITY});
 	}
 
 	public override void startup()
