@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static PlayerRun;
 
-/// <summary>Issue 4: the Build, Office, Army and Tech windows, played from the main screen.</summary>
+/// <summary>The Build, Office, Army and Tech windows, played from the main screen.</summary>
 public class CityTests
 {
     const string M = PlayerRun.Main, B = PlayerRun.Ui + "BuildWindow/";

@@ -1,7 +1,7 @@
 using Xunit;
 using static PlayerRun;
 
-// Issue 5: Tavern, General and Formation windows. Dictionary: Wu Ming recurit 100 (always joins), Li Hua -1
+// Tavern, General and Formation windows. Dictionary: Wu Ming recurit 100 (always joins), Li Hua -1
 // (never; gift gold:30), Chen Feng opens at tavern Lv.2 (gift gold:50); a new character has three active generals.
 public class GeneralTests
 {

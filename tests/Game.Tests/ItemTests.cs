@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static PlayerRun;
 
-// Issue 6: SystemWindow (GM), Bag, Role, Forge and Gem windows.
+// SystemWindow (GM), Bag, Role, Forge and Gem windows.
 public class ItemTests
 {
     const string Sys = Ui + "SystemWindow/", Forge = Ui + "ForgeWindow/", Gem = Ui + "GemWindow/";

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Issue 3: Loading window, main screen, clock, closing, toasts and alerts.</summary>
+/// <summary>Loading window, main screen, clock, closing, toasts and alerts.</summary>
 public class StartTests
 {
     const string L = "LayerUI/sceneLayer/LoadingWindow/", Bar = PlayerRun.Main + "systemBar/", B = PlayerRun.Ui + "BuildWindow/";
